@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace XFormsNextGeneration.CustomComponents
+{
+    /// <summary>
+    /// Subclass of Entry with no added behavior; renderers can target this type alone.
+    /// </summary>
+    public class MaterialEntry : Entry
+    {
+        public MaterialEntry() : base()
+        {
+        }
+    }
+}

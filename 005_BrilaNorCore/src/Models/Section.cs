@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace BrilaNor.Core.Models
+{
+    /// <summary>
+    /// Help centre section; its Id is matched against KnowledgeArticle.SectionId.
+    /// </summary>
+    public class Section
+    {
+        public long Id { get; set; }
+        public string Name { get; set; }
+    }
+    public class SectionResponse
+    {
+        public List<Section> Sections { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Zendesk
+{
+    public class Class1
+    {
+    }
+}
