@@ -271,7 +271,7 @@ namespace BrilaNor.Core.Services
         {
             var result = await zendeskUtils.FetchTicketComments(ticketId);
 
-            return ZendeskHtmlComposer.ComposeHtml(result.Comments, translator, includeStyles: includeStyles);
+            return ZendeskHtmlComposer.ComposeHtml(result.Comments, translator, includeStyle: includeStyles);
         }
 
         /// <summary>

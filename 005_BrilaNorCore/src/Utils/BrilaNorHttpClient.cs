@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using System.Text;
 using BrilaNor.Core.Models;
-using BrilaNor.Core.Constants;
 using BrilaNor.Core.Api;
 using System.Net.Http.Headers;
 using BrilaNor.Core.Services.Users;

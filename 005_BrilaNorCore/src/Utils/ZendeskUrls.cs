@@ -1,6 +1,5 @@
 using System.IO;
 using System.Web;
-using BrilaNor.Core.Utils.Helpers;
 
 namespace BrilaNor.Core.Utils
 {

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using BrilaNor.Core.Models;
 using BrilaNor.Core.Services.Users;
 using BrilaNor.Core.Utils.Logging;
-using BrilaNor.Core.Utils.Storage;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,7 +50,7 @@ namespace BrilaNor.Core.Utils
             return Base64Encode(text);
         }
 
-        public (bool success, string message) MandatoryFieldsFilled(ZenDeskSupportTicketRequest request)
+        public (bool Success, string ErrorMessage) MandatoryFieldsFilled(ZenDeskSupportTicketRequest request)
         {
             var success = true;
             var message = string.Empty;
@@ -104,7 +103,7 @@ namespace BrilaNor.Core.Utils
             return fetched ? response : new CommentResponse();
         }
 
-        public async Task<(bool success, ZendeskUser user)> GetOrCreateUser(string email)
+        public async Task<(bool Success, ZendeskUser User)> GetOrCreateUser(string email)
         {
             var (fetched, zenDeskUsers) = await this.GetUsers(email);
             if (fetched)
@@ -124,7 +123,7 @@ namespace BrilaNor.Core.Utils
                 return (false, null);
         }
 
-        public async Task<(bool success, List<ZendeskTicket> tickets)> GetTicketsForLoggedInUser()
+        public async Task<(bool Success, List<ZendeskTicket> Tickets)> GetTicketsForLoggedInUser()
         {
             var (fetched, zendeskUser) = await this.GetOrCreateUser(this.userService.ActiveUser.Email);
             if (fetched)

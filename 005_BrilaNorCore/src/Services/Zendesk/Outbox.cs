@@ -196,7 +196,7 @@ namespace BrilaNor.Core.Services.Zendesk
         }
 
         private static string BasePath =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Zendesk");
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create), "Zendesk");
 
         private IEnumerable<string> Tickets =>
             Directory.Exists(BasePath) ? Directory.GetFiles(BasePath, "*.json") : new List<string>();
