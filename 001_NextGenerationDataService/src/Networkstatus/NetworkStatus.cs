@@ -7,48 +7,6 @@ using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 namespace Networkstatus {
 
-  /// <summary>Holder for reflection information generated from NetworkstatusProtobuf/NetworkStatus.proto</summary>
-  public static class NetworkstatusReflection {
-
-    #region Descriptor
-    /// <summary>File descriptor for NetworkstatusProtobuf/NetworkStatus.proto</summary>
-    public static pbr::FileDescriptor Descriptor {
-      get { return descriptor; }
-    }
-    private static pbr::FileDescriptor descriptor;
-
-    /// <summary>
-    /// Builds the descriptor once from the embedded serialized file descriptor; the field names
-    /// listed below must match the declaration order of the message, since reflection maps them to
-    /// properties by position.
-    /// </summary>
-    static NetworkstatusReflection() {
-      byte[] descriptorData = global::System.Convert.FromBase64String(
-          string.Concat(
-            "CihOZXR3b3Jrc3RhdHVzUHJvdG9idWYvTmV0d29ya1N0YXR1cy5wcm90byLe",
-            "AwoNTmV0d29ya1N0YXR1cxITCgtJUEFERFJFU1MYASABKAkSFgoOSVBTVUJO",
-            "RVRNQVNLGAIgASgJEhkKEUlQREVGQVVMVEdBVEVXQVkYAyABKAkSFQoNSVBQ",
-            "UklNQVJZRE5TGAQgASgJEhcKD0lQU0VDT05EQVJZRE5TGAUgASgJEg8KB1dJ",
-            "RklTU0lEGAYgASgJEg4KBldJRklSU0kYByABKA0SFwoPV0lGSUNPTk5FQ1RJ",
-            "T05NT0RFGAggASgNEkgKFE1PQklMRVNFUlZJQ0VUWVBFGAkgASgOMiouTmV0",
-            "d29ya3N0YXR1cy5OZXR3b3JrU3RhdHVzLkVOVU1fTU9CSUxFX1NFUlZJQ0Vf",
-            "VFlQRRISCgpNT0JJTEVSU1NJGAogASgFEhYKDkNPTk5FQ1RJT05UWVBFGAsg",
-            "ASgNEhUKDU5FVFdPUktTVEFUVVMYDCABKA0SEwoLTU9CSUxFU1RBVFVTGA0g",
-            "ASgJEhQKDE1PQklMRU9QRVJBVE9SGA4gASgJEhYKDkVUSEVSTkVUU1RBVFVT",
-            "GA8gASgJEhMKC1dJRklTVEFUVVMYECABKAkiaAoXRU5VTV9NT0JJTEVfU0VS",
-            "VklDRV9UWVBFEiwKKEVOVU1fTU9CSUxFX1NFUlZJQ0VfVFlQRV9ESVNDT05O",
-            "RUNURUQQABImCiJFTlVNX01PQklMRV9TRVJWSUNFX1RZUEVfNEcQARImCiJF",
-            "TlVNX01PQklMRV9TRVJWSUNFX1RZUEVfM0cQAhImCiJFTlVNX01PQklMRV9T",
-            "RVJWSUNFX1RZUEVfMkcQA2IGcHJvdG8z"));
-      descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { },
-          new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
-            new pbr::GeneratedClrTypeInfo(typeof(global::Networkstatus.NetworkStatus), global::Networkstatus.NetworkStatus.Parser, new[]{ "IPADDRESS", "IPSUBNETMASK", "IPDEFAULTGATEWAY", "IPPRIMARYDNS", "IPSECONDARYDNS", "WIFISSID", "WIFIRSSI", "WIFICONNECTIONMODE", "MOBILESERVICETYPE", "MOBILERSSI", "CONNECTIONTYPE", "NETWORKSTATUS", "MOBILESTATUS", "MOBILEOPERATOR", "ETHERNETSTATUS", "WIFISTATUS" }, null, new[]{ typeof(global::Networkstatus.NetworkStatus.Types.ENUM_MOBILE_SERVICE_TYPE) }, null, null)
-          }));
-    }
-    #endregion
-
-  }
   #region Messages
   /// <summary>
   /// Protobuf message holding one device's network status; fields 1 to 16 map one-to-one to the

@@ -18,6 +18,8 @@ namespace NextGenerationDataService.Gateway
         {
             V1,
             NB_IoT_V1,
+            ILV = V1,
+            NBV = NB_IoT_V1,
         };
 
         /// <summary>

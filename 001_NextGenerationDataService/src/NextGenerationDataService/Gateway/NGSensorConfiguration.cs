@@ -4,8 +4,7 @@ using Uint32 = System.UInt32;
 using Phase1;
 using Wrappertosensor;
 using NextGenerationDataService.Utils;
-using static Phase1.GatewayConfiguration.Types;
-using CM.Core.Enums;
+using static CM.Core.Enums;
 
 namespace NextGenerationDataService.Gateway
 {
@@ -36,7 +35,7 @@ namespace NextGenerationDataService.Gateway
         /// <summary>
         /// number of aquisition samples
         /// </summary>
-        public CM_NoSamples AccNoSamples { get; set; }= CM_NoSamples.S1024; 
+        public CM_NoSamples AccNoSamples { get; set; }= CM_NoSamples.e1024; 
 
         /// <summary>
         /// maximum frequency of the spectrum
@@ -96,7 +95,7 @@ namespace NextGenerationDataService.Gateway
         /// <summary>
         /// number of aquisition samples
         /// </summary>
-        public CM_NoSamples VelNoSamples { get; set; } = CM_NoSamples.S1024;
+        public CM_NoSamples VelNoSamples { get; set; } = CM_NoSamples.e1024;
 
         /// <summary>
         /// time waveform aquisition per hour
@@ -149,7 +148,7 @@ namespace NextGenerationDataService.Gateway
         /// <summary>
         /// number of aquisition samples
         /// </summary>
-        public CM_NoSamples ENV1NUMSAMPLES { get; set; } = CM_NoSamples.S1024;
+        public CM_NoSamples ENV1NUMSAMPLES { get; set; } = CM_NoSamples.e1024;
 
         /// <summary>
         /// time waveform aquisition per hour
@@ -201,7 +200,7 @@ namespace NextGenerationDataService.Gateway
         /// <summary>
         /// number of aquisition samples
         /// </summary>
-        public CM_NoSamples ENV2NUMSAMPLES { get; set; } = CM_NoSamples.S1024;
+        public CM_NoSamples ENV2NUMSAMPLES { get; set; } = CM_NoSamples.e1024;
 
         /// <summary>
         /// time waveform aquisition per hour
@@ -254,7 +253,7 @@ namespace NextGenerationDataService.Gateway
         /// <summary>
         /// number of aquisition samples
         /// </summary>
-        public CM_NoSamples Env3NoSamples { get; set; } = CM_NoSamples.S1024;
+        public CM_NoSamples Env3NoSamples { get; set; } = CM_NoSamples.e1024;
 
         /// <summary>
         /// maximum frequency of the spectrum
@@ -311,7 +310,7 @@ namespace NextGenerationDataService.Gateway
         /// <summary>
         /// number of aquisition samples
         /// </summary>
-        public CM_NoSamples ENV4NUMSAMPLES { get; set; } = CM_NoSamples.S1024;
+        public CM_NoSamples ENV4NUMSAMPLES { get; set; } = CM_NoSamples.e1024;
 
         /// <summary>
         /// time waveform aquisition per hour

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using Google.Protobuf;
 using Wrapperfromsensor;
 using SensorProto;
-using static NextGenerationDataService.Gateway.NGEnums;
+using static NextGenerationDataService.NGEnums;
 
 using NextGenerationDataService.Utils;
 using NextGenerationDataService.Protobuffer;
-using CM.Core.Enums;
+using static CM.Core.Enums;
 
 namespace NextGenerationDataService.Gateway
 {

@@ -6,7 +6,7 @@ using Wrapperfromsensor;
 using SensorProto;
 using NextGenerationDataService.Protobuffer;
 using NextGenerationDataService.Utils;
-using CM.Core.Enums;
+using static CM.Core.Enums;
 
 namespace NextGenerationDataService.Gateway
 {

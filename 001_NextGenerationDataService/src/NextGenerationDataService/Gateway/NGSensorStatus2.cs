@@ -5,7 +5,7 @@ using Wrapperfromsensor;
 using SensorProto;
 using NextGenerationDataService.Protobuffer;
 using NextGenerationDataService.Utils;
-using static NextGenerationDataService.Gateway.NGEnums;
+using static NextGenerationDataService.NGEnums;
 namespace NextGenerationDataService.Gateway
 {
     /// <summary>

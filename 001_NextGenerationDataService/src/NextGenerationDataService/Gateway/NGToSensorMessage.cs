@@ -4,7 +4,7 @@ using NextGenerationDataService.Utils;
 using SensorProto;
 using Wrapperfromsensor;
 using Wrappertosensor;
-using static NextGenerationDataService.Gateway.NGEnums;
+using static NextGenerationDataService.NGEnums;
 using NextGenerationDataService.Protobuffer;
 
 namespace NextGenerationDataService.Gateway

@@ -16,7 +16,12 @@ namespace NextGenerationDataService.Gateway
         BadUsernameOrPassword = 1 << 5,
         NotAuthorized = 1 << 6,
         Timeout = 1 << 7,
-        TcpError = 1 << 8
+        TcpError = 1 << 8,
+        // Other names used by the app for the same values.
+        Undefined = 0,
+        Connected = ConnectedToBackend,
+        BadUsernamePassword = BadUsernameOrPassword,
+        TCPError = TcpError
     }
 
     public enum AddressingMethod

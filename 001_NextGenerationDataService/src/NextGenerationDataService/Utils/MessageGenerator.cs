@@ -1,8 +1,8 @@
-using CM.Core.Enums;
+using static CM.Core.Enums;
 using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using NextGenerationDataService;
-using NGEnums;
+using static NextGenerationDataService.NGEnums;
 using Phase1;
 using System;
 using System.Collections.Generic;
@@ -23,12 +23,12 @@ namespace NextGenerationDataService.Utils
             // Only the alarm entry that matches the overall Type carries AlarmStatus, and the
             // others are Unknown. Temperature always carries AlarmStatus, whatever the Type.
             m.AlarmState = new Dictionary<IMxOneAlarmState, CM_AlarmStatus>() {
-                { IMxOneAlarmState .AccelerationPP, Type == IMxOneOverallTypes.AccelerationOverallPP ?AlarmStatus:CM_AlarmStatus.Unknown},
-                { IMxOneAlarmState.VelocityRMS, Type == IMxOneOverallTypes.VelocityOverallRMS ?AlarmStatus:CM_AlarmStatus.Unknown},
-                { IMxOneAlarmState.ENV1PP, Type == IMxOneOverallTypes.Envelope1OverallPP?AlarmStatus:CM_AlarmStatus.Unknown},
-                { IMxOneAlarmState.ENV2PP, Type == IMxOneOverallTypes.Envelope2OverallPP?AlarmStatus:CM_AlarmStatus.Unknown},
-                { IMxOneAlarmState.ENV3PP, Type == IMxOneOverallTypes.Envelope3OverallPP?AlarmStatus:CM_AlarmStatus.Unknown},
-                { IMxOneAlarmState.ENV4, Type == IMxOneOverallTypes.Envelope4OverallPP?AlarmStatus:CM_AlarmStatus.Unknown},
+                { IMxOneAlarmState .AccelerationPP, Type == IMxOneOverallTypes.AccelerationOverallPP ?AlarmStatus:CM_AlarmStatus.eUnknown},
+                { IMxOneAlarmState.VelocityRMS, Type == IMxOneOverallTypes.VelocityOverallRMS ?AlarmStatus:CM_AlarmStatus.eUnknown},
+                { IMxOneAlarmState.ENV1PP, Type == IMxOneOverallTypes.Envelope1OverallPP?AlarmStatus:CM_AlarmStatus.eUnknown},
+                { IMxOneAlarmState.ENV2PP, Type == IMxOneOverallTypes.Envelope2OverallPP?AlarmStatus:CM_AlarmStatus.eUnknown},
+                { IMxOneAlarmState.ENV3PP, Type == IMxOneOverallTypes.Envelope3OverallPP?AlarmStatus:CM_AlarmStatus.eUnknown},
+                { IMxOneAlarmState.ENV4, Type == IMxOneOverallTypes.Envelope4OverallPP?AlarmStatus:CM_AlarmStatus.eUnknown},
                 { IMxOneAlarmState.Temperature, AlarmStatus},
             };
             m.TemperatureC = TempValue;
@@ -376,7 +376,7 @@ namespace NextGenerationDataService.Utils
 
         public static T RandomEnumValue<T>()
         {
-            var v = Enum.GetValues(typeof(T));
+            var v = System.Enum.GetValues(typeof(T));
 
             // A fresh Random is created on each call, and the value is picked by index from all
             // declared enum values.
@@ -384,7 +384,7 @@ namespace NextGenerationDataService.Utils
         }
         public static T RandomEnumValue<T>(int min, int max)
         {
-            var v = Enum.GetValues(typeof(T));
+            var v = System.Enum.GetValues(typeof(T));
 
             // Here min and max are indexes into the declared enum values, not the enum numbers
             // themselves, and max is exclusive.

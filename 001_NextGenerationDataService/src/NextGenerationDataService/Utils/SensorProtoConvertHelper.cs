@@ -1,10 +1,10 @@
 using CM.Core.Types;
-using NGEnums;
+using static NextGenerationDataService.NGEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using CM.Core.Enums;
+using static CM.Core.Enums;
 #pragma warning disable CS1591
 
 

@@ -7,13 +7,13 @@ using NextGenerationDataService.Utils;
 
 namespace NextGenerationDataService.Utils
 {
-    public class SerializingTools
+    public static class SerializingTools
     {
         /// <summary>
         /// Produces a frame of one encoding byte, then a four-byte checksum, then the protobuf
         /// bytes. A 10-byte message therefore becomes a 15-byte frame.
         /// </summary>
-        static public byte[] WriteProtoFrameToBuffer(IMessage frame)
+        static public byte[] WriteProtoFrameToBuffer(this IMessage frame)
         {
             // The buffer is sized to the exact message length, so the checksum covers only message
             // bytes and no trailing zeros.

@@ -1,0 +1,66 @@
+// A stand-in for the Nito.KitchenSink.CRC package (not served), written for this project.
+// Only what NextGenerationDataService's Utils/CRC32.cs and Utils/NGCRC32.cs call: the MPEG-2
+// CRC-32 definition (polynomial 0x04C11DB7, no reflection, no final XOR) with a settable
+// initial register, run as a HashAlgorithm whose 4 hash bytes are the CRC value in host byte order.
+using System;
+using System.Security.Cryptography;
+
+namespace Nito.KitchenSink.CRC
+{
+    public sealed class CRC32 : HashAlgorithm
+    {
+        public sealed class Definition
+        {
+            internal uint TruncatedPolynomial { get; set; }
+            public uint Initializer { get; set; }
+            internal uint FinalXorValue { get; set; }
+
+            /// <summary>CRC-32/MPEG-2. Each read gives a fresh copy, so setting Initializer does not change the preset.</summary>
+            public static Definition Mpeg2
+            {
+                get { return new Definition { TruncatedPolynomial = 0x04C11DB7, Initializer = 0xFFFFFFFF, FinalXorValue = 0 }; }
+            }
+
+            public HashAlgorithm Create()
+            {
+                return new CRC32(this);
+            }
+        }
+
+        private readonly uint polynomial;
+        private readonly uint initializer;
+        private readonly uint finalXor;
+        private uint register;
+
+        private CRC32(Definition definition)
+        {
+            HashSizeValue = 32;
+            polynomial = definition.TruncatedPolynomial;
+            initializer = definition.Initializer;
+            finalXor = definition.FinalXorValue;
+            register = initializer;
+        }
+
+        public override void Initialize()
+        {
+            register = initializer;
+        }
+
+        protected override void HashCore(byte[] array, int ibStart, int cbSize)
+        {
+            for (int i = ibStart; i < ibStart + cbSize; i++)
+            {
+                register ^= (uint)array[i] << 24;
+                for (int bit = 0; bit < 8; bit++)
+                {
+                    register = (register & 0x80000000u) != 0 ? (register << 1) ^ polynomial : register << 1;
+                }
+            }
+        }
+
+        protected override byte[] HashFinal()
+        {
+            return BitConverter.GetBytes(register ^ finalXor);
+        }
+    }
+}
