@@ -132,7 +132,7 @@ namespace XFormsNextGeneration.Models
         {
             if (!HasAdaptor)
             {
-                ProgressInformation = Properties.Resources.BLE_NOT_AVAILABLE;
+                ProgressInformation = Resources.BLE_NOT_AVAILABLE;
                 return;
             }
             // Reset per connection so each connection gets the full set of notification retries.

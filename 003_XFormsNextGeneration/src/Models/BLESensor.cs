@@ -1,6 +1,6 @@
 #region Using Directives
 
-using SensorAdvert = NextGenerationDataService.SensorAdvert<NextGenerationDataService.BLE.Sensor.SensorAdvertFormatV1>;
+using SensorAdvert = XFormsNextGeneration.Models.SensorAdvert;
 
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,6 @@ using Google.Protobuf;
 using NextGenerationDataService;
 using NextGenerationDataService.Utils;
 using NextGenerationDataService.Gateway;
-using NextGenerationDataService.BLE.Sensor;
 using Xamarin.Forms;
 using Phase1;
 using XFormsNextGeneration.Views;
@@ -790,7 +789,7 @@ namespace XFormsNextGeneration.Models
                 {
                     CurrentPart = _packetIndex,
                     TotalParts = _totalBlePackets,
-                    UpdateType = CurrentProcess == SensorProcessState.Commissioning ? SensorBleData.FotaUpdateType.Commissioning : SensorBleData.FotaUpdateType.FOTA,
+                    UpdateType = CurrentProcess == SensorProcessState.Commissioning ? SensorBleData.FotaUpdateType.Commissioning : SensorBleData.FotaUpdateType.Firmware,
                     Crc32Value = 0U,
                     Size = 128
                 };
@@ -1830,9 +1829,9 @@ namespace XFormsNextGeneration.Models
                 case NodeType.Measuring:
                     return (uint)SensorAdvert.SensorDeviceType.RelayNode;
                 case NodeType.Forwarder:
-                    return (uint)SensorAdvert.SensorDeviceType.SensorNode;
+                    return (uint)SensorAdvert.SensorDeviceType.MeshNode;
             }
-            return (uint)SensorAdvert.SensorDeviceType.SensorNode;
+            return (uint)SensorAdvert.SensorDeviceType.MeshNode;
         }
 
         /// <summary>
@@ -1858,7 +1857,7 @@ namespace XFormsNextGeneration.Models
                     return NodeType.Measuring;
                 case SensorAdvert.SensorDeviceType.LeafNode:
                     return NodeType.Leaf;
-                default: // case SensorAdvert.SensorDeviceType.SensorNode:
+                default: // case SensorAdvert.SensorDeviceType.MeshNode:
                     return NodeType.Forwarder;
             }
         }

@@ -123,7 +123,7 @@ namespace XFormsNextGeneration.Models
         
         public string HardwareIdAsMacAddressString()
         {
-            return MacAddressUtils.MacAddressAsString(HardwareId, reverseByteOrder: false);
+            return MacAddressUtils.MacAddressAsString(HardwareId, includePeriod: false);
         }
 
         public Guid HardwareIdAsGuid()

@@ -3,7 +3,6 @@ namespace XFormsNextGeneration.Models
 	using System;
 	using System.Linq;
 
-	using NextGenerationDataService.NGPackets;
 
 	public class DeviceInfo
 	{

@@ -168,11 +168,11 @@ namespace XFormsNextGeneration.Models
             graphicHandles.Add(graphics);
 
             //set fonts.
-            _normalFont = new XFont("Roboto", NORMAL_FONT_SIZE, XFontStyle.Regular);
-            _boldFont = new XFont("Roboto", NORMAL_FONT_SIZE, XFontStyle.Bold);
+            _normalFont = new XFont("Roboto", NORMAL_FONT_SIZE, XFontStyleEx.Regular);
+            _boldFont = new XFont("Roboto", NORMAL_FONT_SIZE, XFontStyleEx.Bold);
             // The title uses a separate font family, which the resolver above must be able to
             // supply.
-            _titleFont = new XFont("CALNORAChevinMedium", TITLE_FONT_SIZE, XFontStyle.Regular);
+            _titleFont = new XFont("CALNORAChevinMedium", TITLE_FONT_SIZE, XFontStyleEx.Regular);
             // Space kept free at the bottom of every page for the footer line: one normal text
             // line plus the bottom margin.
             FooterHeight = _normalFont.Height + BOTTOM_MARGIN;
@@ -343,8 +343,8 @@ namespace XFormsNextGeneration.Models
             while (totWidth > tableWidth & fontSize > 5)
             {
                 fontSize -= 1;
-                _normalFont = new XFont("Roboto", fontSize, XFontStyle.Regular);
-                _boldFont = new XFont("Roboto", fontSize, XFontStyle.Bold);
+                _normalFont = new XFont("Roboto", fontSize, XFontStyleEx.Regular);
+                _boldFont = new XFont("Roboto", fontSize, XFontStyleEx.Bold);
                 colSizes = CheckColumnWidths(tableData);
                 totWidth = colSizes.Select(col => col).Sum();
             }

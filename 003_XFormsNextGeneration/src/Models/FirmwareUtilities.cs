@@ -4,7 +4,7 @@ namespace XFormsNextGeneration.Models
 	using System.Text;
 	using System.Reflection;
 
-	using NextGenerationDataService.NGFirmware;
+	using static NextGenerationDataService.NGFirmware;
 
 	/// <summary>
 	/// Reads descriptor fields at fixed offsets in a firmware image. Only sensor images are parsed;

@@ -2,18 +2,12 @@ using Com.Calnora.NextGen.Gateway.BluetoothManager.Tunnel;
 using Google.Protobuf;
 using MQTTnet;
 using MQTTnet.Adapter;
-using MQTTnet.Client;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Options;
-using MQTTnet.Client.Publishing;
-using MQTTnet.Client.Subscribing;
+using MQTTnet.Packets;
+using System.Buffers;
 using MQTTnet.Protocol;
 using NextGenerationDataService;
-using NextGenerationDataService.Backend;
 using NextGenerationDataService.Gateway;
 using NextGenerationDataService.Gateway.GatewayMessages;
-using NextGenerationDataService.NGDevice;
 using NextGenerationDataService.Utils;
 using System;
 using System.Collections.Generic;
@@ -974,6 +968,7 @@ namespace XFormsNextGeneration.Models
 
             ProgressInformation = "Connecting to MQTT broker...";
             Log(ProgressInformation);
+            MqttClientConnectResultCode connectResult = MqttClientConnectResultCode.UnspecifiedError;
 
             try
             {
@@ -982,7 +977,7 @@ namespace XFormsNextGeneration.Models
                     CreateMqttClient();
                 }
 
-                var tlsOptions = new MqttClientOptionsBuilderTlsParameters
+                var tlsOptions = new MqttClientTlsOptions
                 {
                     UseTls = USE_SSL_FOR_MQTT,
                     IgnoreCertificateChainErrors = true,
@@ -996,17 +991,18 @@ namespace XFormsNextGeneration.Models
                                             .WithCredentials(MqttClientUserName(), MqttClientPassword())
                                             .WithCleanSession(GATEWAY_CLEAN_SESSION)
                                             .WithKeepAlivePeriod(new TimeSpan(0, 0, GATEWAY_KEEP_ALIVE_SECONDS))
-                                            .WithCommunicationTimeout(new TimeSpan(0, MQTT_COMMUNICATION_TIMEOUT_MINUTES, 0))
-                                            .WithTls(tlsOptions)
+                                            .WithTimeout(new TimeSpan(0, MQTT_COMMUNICATION_TIMEOUT_MINUTES, 0))
+                                            .WithTlsOptions(tlsOptions)
                                             .Build();
                 _cancellationTokenSource = new CancellationTokenSource(OverallConnectionTimeoutMs());
-                await _mqttClient.ConnectAsync(options, cancellationToken: _cancellationTokenSource.Token);
+                connectResult = (await _mqttClient.ConnectAsync(options, cancellationToken: _cancellationTokenSource.Token)).ResultCode;
+                if (connectResult != MqttClientConnectResultCode.Success) throw new MqttConnectingFailedException($"Connecting with MQTT server failed ({connectResult}).", null); // a refused connect is returned, no longer thrown
             }
             catch (MqttConnectingFailedException ex)
             {
-                string errorString = ex.ResultCode.ToString();
+                string errorString = connectResult.ToString();
                 //  "Wrong Backend configured"
-                switch (ex.ResultCode)
+                switch (connectResult)
                 {
                     case MqttClientConnectResultCode.NotAuthorized:
                         ConnectionError(Resources.GATEWAY_WRONG_BROKER_TEXT, true);
@@ -1037,23 +1033,23 @@ namespace XFormsNextGeneration.Models
 
         private void CreateMqttClient()
         {
-            MqttFactory mqttFactory = new MqttFactory();
+            MqttClientFactory mqttFactory = new MqttClientFactory();
             _mqttClient = mqttFactory.CreateMqttClient();
 
-            _mqttClient.UseConnectedHandler(async e =>
+            _mqttClient.ConnectedAsync += async e =>
             {
                 await OnConnected(e);
-            });
+            };
 
-            _mqttClient.UseDisconnectedHandler(async e =>
+            _mqttClient.DisconnectedAsync += async e =>
             {
                 await OnDisconnected(e);
-            });
+            };
 
-            _mqttClient.UseApplicationMessageReceivedHandler(async e =>
+            _mqttClient.ApplicationMessageReceivedAsync += async e =>
             {
                 await OnMessageReceived(e);
-            });
+            };
         }
 
 
@@ -1078,7 +1074,7 @@ namespace XFormsNextGeneration.Models
                 {
                     SetDebugInformation("Received gateway status");
 
-                    _gatewayStatus = NGGatewayStatus.Deserialize(e.ApplicationMessage.Payload);
+                    _gatewayStatus = NGGatewayStatus.Deserialize(e.ApplicationMessage.Payload.ToArray());
                     DeviceHierarchyId = _gatewayStatus.VirtualID;
                     Log(string.Format("     Gateway UID: {0}", _gatewayStatus.GatewayHardwareID));
                     Log(string.Format("     Gateway time: {0}", _gatewayStatus.Timestamp));
@@ -1098,7 +1094,7 @@ namespace XFormsNextGeneration.Models
                 {
                     SetDebugInformation("CFG2RESULT: Received gateway config2 status");
 
-                    _config2Result = NextGenerationDataService.Gateway.GatewayMessages.NGGatewayConfigurationResult.Deserialize(e.ApplicationMessage.Payload);
+                    _config2Result = NextGenerationDataService.Gateway.GatewayMessages.NGGatewayConfigurationResult.Deserialize(e.ApplicationMessage.Payload.ToArray());
                     Log(string.Format("     config2 status - CRC: {0}", _config2Result.CRC));
                     Log(string.Format("     config2 status - Status code: {0}", _config2Result.Code));
                     Log(string.Format("     config2 status - Status text: {0}", _config2Result.Reason));
@@ -1131,7 +1127,7 @@ namespace XFormsNextGeneration.Models
         private async Task OnConnected(MqttClientConnectedEventArgs e)
         {
             ProgressInformation = "MQTT client connected";
-            SetDebugInformation(string.Format("{0}: {1}", ProgressInformation, e.AuthenticateResult.ReasonString));
+            SetDebugInformation(string.Format("{0}: {1}", ProgressInformation, e.ConnectResult.ReasonString));
 
             _mqttConnected = true;
             _mqttRetried = false;
@@ -1167,7 +1163,7 @@ namespace XFormsNextGeneration.Models
                 if (_mqttRetried)
                 {
                     _mqttRetried = true;
-                    switch (e.AuthenticateResult.ResultCode)
+                    switch (e.ConnectResult.ResultCode)
                     {
                         //  Reported by iOS: IsAcknowledged [False] ReturnCode [BadCredentials]
                         case MqttClientConnectResultCode.BadUserNameOrPassword:
@@ -1180,8 +1176,8 @@ namespace XFormsNextGeneration.Models
                             ConnectionError(Resources.COMMUNICATION_ERROR_RESTART_APP, true);
                             break;
                         default:
-                            Log(string.Format("MQTT login task completed but login failed: {0}", e.AuthenticateResult.ReasonString));
-                            ConnectionError(e.AuthenticateResult.ReasonString, true);
+                            Log(string.Format("MQTT login task completed but login failed: {0}", e.ConnectResult.ReasonString));
+                            ConnectionError(e.ConnectResult.ReasonString, true);
                             break;
                     }
                 }
@@ -1261,7 +1257,7 @@ namespace XFormsNextGeneration.Models
             return 8883;
         }
 
-        private bool CertificateValidationHandler(MqttClientCertificateValidationCallbackContext iContext)
+        private bool CertificateValidationHandler(MqttClientCertificateValidationEventArgs iContext)
         {
             Log("Validating gateway security certificate");
             if (iContext.SslPolicyErrors != SslPolicyErrors.None)
@@ -1755,7 +1751,7 @@ namespace XFormsNextGeneration.Models
             var message = new MqttApplicationMessageBuilder()
                                             .WithTopic(topic)
                                             .WithPayload(frame)
-                                            .WithExactlyOnceQoS()
+                                            .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
                                             .WithRetainFlag(false)
                                             .Build();
             MqttClientPublishResult publishResult = await _mqttClient.PublishAsync(message);
@@ -1802,7 +1798,7 @@ namespace XFormsNextGeneration.Models
             {
                 case NextGenerationDataService.NGEnums.NetworkType.WIRED:
                     SetDebugInformation(string.Format("NETWORK ADDRESSING METHOD {0}", theGateway.NetworkConfiguration.IPADDRESSINGMETHOD));
-                    if (theGateway.NetworkConfiguration.IPADDRESSINGMETHOD == Networkconfiguration.NetworkConfiguration.Types.ENUM_IP_ADDRESSING_METHOD.Static)
+                    if (theGateway.NetworkConfiguration.IPADDRESSINGMETHOD == Networkconfiguration.NetworkConfiguration.Types.ENUM_IP_ADDRESSING_METHOD.StaticIp)
                     {
                         SetDebugInformation(string.Format("IP ADDRESS {0}", iGateway.Configuration.NGNetworkConfiguration.IPAddress));
                     }
@@ -1834,7 +1830,7 @@ namespace XFormsNextGeneration.Models
             string topic = string.Format(DECOMMISSION_GATEWAY, _macAddress);
             var message = new MqttApplicationMessageBuilder()
                                         .WithTopic(topic)
-                                        .WithExactlyOnceQoS()
+                                        .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
                                         .WithRetainFlag(false)
                                         .Build();
             MqttClientPublishResult publishResult = await _mqttClient.PublishAsync(message);
@@ -1931,7 +1927,7 @@ namespace XFormsNextGeneration.Models
             var message = new MqttApplicationMessageBuilder()
                                         .WithTopic(topic)
                                         .WithPayload(frame)
-                                        .WithExactlyOnceQoS()
+                                        .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
                                         .WithRetainFlag(false)
                                         .Build();
             MqttClientPublishResult publishResult = await _mqttClient.PublishAsync(message);

@@ -1,12 +1,7 @@
 using MQTTnet;
 using MQTTnet.Adapter;
-using MQTTnet.Client;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Options;
-using MQTTnet.Client.Publishing;
-using MQTTnet.Client.Receiving;
-using MQTTnet.Client.Subscribing;
+using MQTTnet.Packets;
+using System.Buffers;
 using MQTTnet.Exceptions;
 using MQTTnet.Protocol;
 using System;
@@ -19,7 +14,6 @@ using System.Threading.Tasks;
 using SqlCache;
 using NextGenerationDataService;
 using NextGenerationDataService.Gateway;
-using XFormsNextGeneration.Properties;
 using System.Linq;
 using Filedata;
 using Filemetadata;
@@ -109,13 +103,13 @@ namespace XFormsNextGeneration.Models
       ClientID = iClientId.ToString();
       _endPoint = iEndPoint;
       //Connect to a TCP end point
-      MqttFactory _factory = new MqttFactory();
+      MqttClientFactory _factory = new MqttClientFactory();
       _mqttClient = _factory.CreateMqttClient();
 
       //Set up handlers
-      _mqttClient.UseConnectedHandler(async e => { await OnConnected(e); });
-      _mqttClient.UseDisconnectedHandler(async e => { await OnDisconnected(e); });
-      _mqttClient.UseApplicationMessageReceivedHandler( e => { OnMessageReceived(e); });
+      _mqttClient.ConnectedAsync += async e => { await OnConnected(e); };
+      _mqttClient.DisconnectedAsync += async e => { await OnDisconnected(e); };
+      _mqttClient.ApplicationMessageReceivedAsync += e => { OnMessageReceived(e); return Task.CompletedTask; };
 
       if (_endPoint.Port == 0)
       {
@@ -188,7 +182,7 @@ namespace XFormsNextGeneration.Models
 
         if (_endPoint.UseTLS)
         {
-          MqttClientOptionsBuilderTlsParameters tls = new MqttClientOptionsBuilderTlsParameters
+          MqttClientTlsOptions tls = new MqttClientTlsOptions
           {
             UseTls = true,
             IgnoreCertificateChainErrors = false,
@@ -199,20 +193,20 @@ namespace XFormsNextGeneration.Models
 
             SslProtocol = SslProtocols.Tls12
           };
-          IMqttClientOptions options = new MqttClientOptionsBuilder()
+          MqttClientOptions options = new MqttClientOptionsBuilder()
             .WithTcpServer(_endPoint.URL, _endPoint.Port)
             .WithClientId(ClientID)
             .WithCredentials(iUserName, iPassword)
             .WithCleanSession()
             .WithKeepAlivePeriod(new TimeSpan(0, 0, KEEP_ALIVE_SECONDS))
-            .WithTls(tls)
+            .WithTlsOptions(tls)
             .Build();
           _cancellationTokenSource = new CancellationTokenSource();
-          await _mqttClient.ConnectAsync(options, _cancellationTokenSource.Token);
+          LogInResult = (await _mqttClient.ConnectAsync(options, _cancellationTokenSource.Token)).ResultCode;
         }
         else
         {
-          IMqttClientOptions options = new MqttClientOptionsBuilder()
+          MqttClientOptions options = new MqttClientOptionsBuilder()
             .WithTcpServer(_endPoint.URL, _endPoint.Port)
             .WithClientId(ClientID)
             .WithCredentials(iUserName, iPassword)
@@ -220,14 +214,14 @@ namespace XFormsNextGeneration.Models
             .WithKeepAlivePeriod(new TimeSpan(0, 0, KEEP_ALIVE_SECONDS))
             .Build();
           _cancellationTokenSource = new CancellationTokenSource();
-          await _mqttClient.ConnectAsync(options, _cancellationTokenSource.Token);
+          LogInResult = (await _mqttClient.ConnectAsync(options, _cancellationTokenSource.Token)).ResultCode;
         }
-
+        if (LogInResult != MqttClientConnectResultCode.Success) throw new MqttConnectingFailedException($"Connecting with MQTT server failed ({LogInResult}).", null); // a refused connect is returned, no longer thrown
       }
       //This exception means that TCP connection is ok
       catch (MqttConnectingFailedException connEx)
       {
-        switch (connEx.ResultCode)
+        switch (LogInResult)
         {
           case MqttClientConnectResultCode.BadUserNameOrPassword:
             ErrorInfo = "Bad user name or password";
@@ -319,7 +313,7 @@ namespace XFormsNextGeneration.Models
         MqttApplicationMessage msg = new MqttApplicationMessageBuilder()
           .WithTopic(string.Format(UPDATE_ROUTE_PUBLISH, ClientID))
           .WithPayload(buffer)
-          .WithExactlyOnceQoS()
+          .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
           .WithRetainFlag(false)
           .Build();
         
@@ -342,7 +336,7 @@ namespace XFormsNextGeneration.Models
         MqttApplicationMessage msg = new MqttApplicationMessageBuilder()
           .WithTopic(string.Format(UPDATE_ATTACHMENT_PUBLISH, ClientID))
           .WithPayload(buffer)
-          .WithExactlyOnceQoS()
+          .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
           .WithRetainFlag(false)
           .Build();
 
@@ -364,7 +358,7 @@ namespace XFormsNextGeneration.Models
         MqttApplicationMessage msg = new MqttApplicationMessageBuilder()
           .WithTopic(topic)
           .WithPayload(new [] { (byte)iFirmwareType })
-          .WithExactlyOnceQoS()
+          .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
           .WithRetainFlag(false)
           .Build();
 
@@ -392,7 +386,7 @@ namespace XFormsNextGeneration.Models
         MqttApplicationMessage msg = new MqttApplicationMessageBuilder()
           .WithTopic(topic)
           .WithPayload(sendBuffer)
-          .WithExactlyOnceQoS()
+          .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
           .WithRetainFlag(false)
           .Build();
 
@@ -413,7 +407,7 @@ namespace XFormsNextGeneration.Models
     /// <summary>
     /// Enforces server to have a valid certificate
     /// </summary>
-    private bool CertificateValidationHandler(MqttClientCertificateValidationCallbackContext iContext)
+    private bool CertificateValidationHandler(MqttClientCertificateValidationEventArgs iContext)
     {
       X509Certificate certificate = iContext.Certificate;
       bool expired = Convert.ToDateTime(certificate.GetExpirationDateString()) < DateTime.Now;
@@ -534,8 +528,8 @@ namespace XFormsNextGeneration.Models
     // MQTT Handlers
     private async Task OnConnected(MqttClientConnectedEventArgs e)
     {
-      LogInResult = e.AuthenticateResult.ResultCode;
-      _reason = e.AuthenticateResult.ReasonString;
+      LogInResult = e.ConnectResult.ResultCode;
+      _reason = e.ConnectResult.ReasonString;
       if (await SubscribeAsync(CurrentTopics()))
       {
         //Part 2 of log in - ask for user and route
@@ -575,10 +569,10 @@ namespace XFormsNextGeneration.Models
         LogInResult = MqttClientConnectResultCode.UnspecifiedError;
         _reason = Resources.SERVER_NOT_TRUSTED;
       }
-      else if (e.AuthenticateResult != null)
+      else if (e.ConnectResult != null)
       {
-        LogInResult = e.AuthenticateResult.ResultCode;
-        _reason = e.AuthenticateResult.ReasonString;
+        LogInResult = e.ConnectResult.ResultCode;
+        _reason = e.ConnectResult.ReasonString;
       }
       else if (e.Exception != null)
       {
@@ -633,7 +627,7 @@ namespace XFormsNextGeneration.Models
     {
       MqttApplicationMessage msg = new MqttApplicationMessageBuilder()
         .WithTopic(string.Format(LOG_IN_REQUEST, ClientID))
-        .WithExactlyOnceQoS()
+        .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
         .WithRetainFlag(false)
         .Build();
 
@@ -641,7 +635,7 @@ namespace XFormsNextGeneration.Models
 
       msg = new MqttApplicationMessageBuilder()
         .WithTopic(string.Format(ROUTE_REQUEST, ClientID))
-        .WithExactlyOnceQoS()
+        .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
         .WithRetainFlag(false)
         .Build();
 
@@ -659,7 +653,7 @@ namespace XFormsNextGeneration.Models
       {
         try
         {
-          User = ProtobufConverter.ReadUserFromBuffer(e.ApplicationMessage.Payload);
+          User = ProtobufConverter.ReadUserFromBuffer(e.ApplicationMessage.Payload.ToArray());
           _userReceived = true;
           OnRaiseUserEvent(new UserEventArgs(User, ""));
         }
@@ -677,9 +671,9 @@ namespace XFormsNextGeneration.Models
       {
         try
         {
-          if (e.ApplicationMessage.Payload != null)
+          if (!e.ApplicationMessage.Payload.IsEmpty)
           {
-            Route = ProtobufConverter.ReadRouteFromBuffer(e.ApplicationMessage.Payload, _endPoint.URL, _endPoint.Port, User != null ? User.UserID : Guid.Empty);
+            Route = ProtobufConverter.ReadRouteFromBuffer(e.ApplicationMessage.Payload.ToArray(), _endPoint.URL, _endPoint.Port, User != null ? User.UserID : Guid.Empty);
           }
           else
           {
@@ -704,9 +698,9 @@ namespace XFormsNextGeneration.Models
 
       if ( e.ApplicationMessage.Topic.Contains(target))
       {
-        NGEnums.CM_FirmWareType firmwareType = (NGEnums.CM_FirmWareType)e.ApplicationMessage.Payload[0];
+        NGEnums.CM_FirmWareType firmwareType = (NGEnums.CM_FirmWareType)e.ApplicationMessage.Payload.FirstSpan[0];
         byte[] payload = new byte[e.ApplicationMessage.Payload.Length - 1];
-        Array.Copy(e.ApplicationMessage.Payload, 1, payload, 0, payload.Length);
+        Array.Copy(e.ApplicationMessage.Payload.ToArray(), 1, payload, 0, payload.Length);
 
         if (e.ApplicationMessage.Topic.Contains(SUBTOPIC_NEXTGEN_APP_FW_META))
         {
@@ -750,7 +744,7 @@ namespace XFormsNextGeneration.Models
     private async Task<CertificateTrustResponses> RetrieveLastResponse(string iThumbprint)
     {
       string result;
-      if (DeviceInfo.DeviceType == DeviceType.Physical)
+      if (Xamarin.Essentials.DeviceInfo.DeviceType == DeviceType.Physical)
       {
         result = await SecureStorage.GetAsync(StorageKey(iThumbprint));
       }
@@ -773,7 +767,7 @@ namespace XFormsNextGeneration.Models
     private async Task SaveLastResponse(CertificateTrustResponses iResponse, string iThumbprint)
     {
       byte storedResponse = (byte) iResponse;
-      if (DeviceInfo.DeviceType == DeviceType.Physical)
+      if (Xamarin.Essentials.DeviceInfo.DeviceType == DeviceType.Physical)
       {
         await SecureStorage.SetAsync(StorageKey(iThumbprint), storedResponse.ToString());
       }

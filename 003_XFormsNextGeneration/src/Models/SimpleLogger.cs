@@ -10,7 +10,7 @@ namespace XFormsNextGeneration.Models
   /// <summary>
   /// Simple log to record messages that will be useful in trouble shooting problems
   /// </summary>
-  public class SimpleLogger
+  public partial class SimpleLogger
   {
     /// <summary>
     /// Directory to store logs relative in application cache directory

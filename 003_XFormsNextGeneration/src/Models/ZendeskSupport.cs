@@ -56,7 +56,7 @@ namespace XFormsNextGeneration.Models
                 {
                     results.Add(new KnowledgeBaseArticle
                     {
-                        ArticleType = KnowledgeBaseArticleType.header,
+                        ArticleType = KnowledgeBaseArticleType.Header,
                         Title = section,
                     });
 
@@ -65,7 +65,7 @@ namespace XFormsNextGeneration.Models
                     {
                         results.Add(new KnowledgeBaseArticle
                         {
-                            ArticleType = KnowledgeBaseArticleType.article,
+                            ArticleType = KnowledgeBaseArticleType.Article,
                             Title = article.Title,
                             Url = article.HtmlUrl,
                         });

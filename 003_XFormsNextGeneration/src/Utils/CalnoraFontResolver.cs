@@ -74,9 +74,9 @@ namespace XFormsNextGeneration.Utils
             if (familyName.Equals(ROBOTO, StringComparison.CurrentCultureIgnoreCase))
             {
                 if (isBold)
-                    return new FontResolverInfo(ROBOTO_BOLD, isBold:true, isItalic: default);
+                    return new FontResolverInfo(ROBOTO_BOLD, true, default);
                 else if (isItalic)
-                    return new FontResolverInfo(ROBOTO_ITALIC, isBold: default, isItalic: true);
+                    return new FontResolverInfo(ROBOTO_ITALIC, default, true);
                 else
                     return new FontResolverInfo(ROBOTO_REGULAR);
             }

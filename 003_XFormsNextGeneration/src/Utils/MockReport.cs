@@ -442,7 +442,7 @@ namespace XFormsNextGeneration.Utils
                         HWID = leaf.SensorUID,
                         Time = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(
                                 DateTime.SpecifyKind(leaf.CommissioningDateTime, DateTimeKind.Utc)),
-                        Type = NextGenerationDataService.ReportActionsData.Types.NodeType.Relay
+                        Type = NextGenerationDataService.ReportActionsData.Types.NodeType.RelayNode
                     };
                 reportActions.AddSensorAction(sensorAction);
             }
@@ -455,7 +455,7 @@ namespace XFormsNextGeneration.Utils
                         HWID = "12346",
                         Time = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(
                             DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc)),
-                        Type = NextGenerationDataService.ReportActionsData.Types.NodeType.Mesh,
+                        Type = NextGenerationDataService.ReportActionsData.Types.NodeType.MeshNode,
                         FunctionalLocationName = "Functional location name",
                         AssetName = "Asset name",
                         GatewayName = "Gateway"

@@ -37,7 +37,7 @@ namespace XFormsNextGeneration.Utils
         /// Appends a single colon unless the text already ends with one. An empty string is
         /// returned unchanged, and a null input throws.
         /// </summary>
-        public static string AddColon(string input)
+        public static string AddColon(this string input)
         {
             // EndsWith runs before the length check. The order doesn't change the result, because
             // an empty string never ends with a colon.
@@ -48,14 +48,14 @@ namespace XFormsNextGeneration.Utils
             return input;
         }
 
-        public static string GetHeaderString(string name)
+        public static string GetHeaderString(this string name)
         {
             // Removes every colon, not only a trailing one. For example "Time: 12:30:" becomes
             // "Time 1230".
             return name.Replace(COLON, string.Empty);
         }
 
-        public static string OperatorFromNGUser(NextGenerationDataService.NGUser user)
+        public static string OperatorFromNGUser(this NextGenerationDataService.NGUser user)
         {
             // A full name of exactly ", " is treated as blank, so the user name is shown in its
             // place.
@@ -66,15 +66,15 @@ namespace XFormsNextGeneration.Utils
             return user.FullName;
         }
 
-        public static string GetNodeTypeString(NextGenerationDataService.ReportActionsData.Types.NodeType type)
+        public static string GetNodeTypeString(this NextGenerationDataService.ReportActionsData.Types.NodeType type)
         {
             switch (type)
             {
-                case NextGenerationDataService.ReportActionsData.Types.NodeType.Leaf:
+                case NextGenerationDataService.ReportActionsData.Types.NodeType.LeafNode:
                     return Resources.LEAF;
-                case NextGenerationDataService.ReportActionsData.Types.NodeType.Mesh:
+                case NextGenerationDataService.ReportActionsData.Types.NodeType.MeshNode:
                     return Resources.MESH;
-                case NextGenerationDataService.ReportActionsData.Types.NodeType.Relay:
+                case NextGenerationDataService.ReportActionsData.Types.NodeType.RelayNode:
                     return Resources.RELAY;
                 default:
                     // Any enum value outside these three throws instead of printing a placeholder.
@@ -82,7 +82,7 @@ namespace XFormsNextGeneration.Utils
             }
         }
 
-        public static string GetCommissioningResultString(NextGenerationDataService.ReportActionsData.Types.CommissioningResult result)
+        public static string GetCommissioningResultString(this NextGenerationDataService.ReportActionsData.Types.CommissioningResult result)
         {
             switch (result)
             {
@@ -102,7 +102,7 @@ namespace XFormsNextGeneration.Utils
             }
         }
 
-        public static string GetBatteryLevelString(int batterylevel)
+        public static string GetBatteryLevelString(this int batterylevel)
         {
             // 255 is treated as "no reading" and shown as not available. Every other value,
             // including out-of-range ones, is formatted as it is.

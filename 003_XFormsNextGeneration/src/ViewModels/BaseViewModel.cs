@@ -654,7 +654,7 @@ namespace XFormsNextGeneration.ViewModels
         public static async Task StorePassword(string iPassword)
         {
             string key = Globals.Settings.ApplicationID.ToString();
-            if (DeviceInfo.DeviceType == DeviceType.Physical)
+            if (Xamarin.Essentials.DeviceInfo.DeviceType == DeviceType.Physical)
             {
                 await SecureStorage.SetAsync(key, iPassword);
             }
@@ -668,7 +668,7 @@ namespace XFormsNextGeneration.ViewModels
         public static void ClearPassword()
         {
             string key = Globals.Settings.ApplicationID.ToString();
-            if (DeviceInfo.DeviceType == DeviceType.Physical)
+            if (Xamarin.Essentials.DeviceInfo.DeviceType == DeviceType.Physical)
             {
                 SecureStorage.Remove(key);
             }
@@ -681,7 +681,7 @@ namespace XFormsNextGeneration.ViewModels
         public static async Task<string> GetPassword()
         {
             string iKey = Globals.Settings.ApplicationID.ToString();
-            if (DeviceInfo.DeviceType == DeviceType.Physical)
+            if (Xamarin.Essentials.DeviceInfo.DeviceType == DeviceType.Physical)
             {
                 return await SecureStorage.GetAsync(iKey);
             }

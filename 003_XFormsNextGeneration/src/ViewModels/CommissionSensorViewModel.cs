@@ -4,9 +4,9 @@ namespace XFormsNextGeneration.ViewModels
     using System.Threading.Tasks;
     using NextGenerationDataService;
     using Phase1;
-    using Utils;
     using Xamarin.Essentials;
     using Xamarin.Forms;
+    using Command = Xamarin.Forms.Command;
     using XFormsNextGeneration.Models;
 
     /// <summary>
@@ -211,7 +211,7 @@ namespace XFormsNextGeneration.ViewModels
         /// <summary>
         /// A null sensor state gives a null type, so the device counts as not a relay.
         /// </summary>
-        public bool IsRelay => _sensorState?.Type == NodeType.Gateway;
+        public bool IsRelay => _sensorState?.Type == NodeType.RelayNode;
 
         /// <summary>
         /// Gets the header text into being Commissioning or Decommissioning
@@ -715,10 +715,10 @@ namespace XFormsNextGeneration.ViewModels
             // The leaf node choice is written into both the sensor state and its location before
             // the data is sent, because the write uses the location's node type. A relay keeps its
             // gateway type. This path reads SensorLocation without a null check.
-            if (_commissioning && _sensorState.Type != NodeType.Gateway)
+            if (_commissioning && _sensorState.Type != NodeType.RelayNode)
             {
                 // update the leaf node state here
-                _sensorState.Type = IsLeafNode ? NodeType.LeafNode : NodeType.Router;
+                _sensorState.Type = IsLeafNode ? NodeType.LeafNode : NodeType.MeshNode;
                 _sensorState.SensorLocation.TypeOfSensor = _sensorState.Type;
             }
 

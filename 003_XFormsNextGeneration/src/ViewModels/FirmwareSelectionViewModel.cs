@@ -5,7 +5,6 @@ using NextGenerationDataService;
 using System.Threading.Tasks;
 using XFormsNextGeneration.Models;
 using XFormsNextGeneration.Views;
-using XFormsNextGeneration.AppResources;
 using XFormsNextGeneration.Models.UI;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

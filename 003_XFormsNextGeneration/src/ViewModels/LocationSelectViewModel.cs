@@ -310,7 +310,7 @@ namespace XFormsNextGeneration.ViewModels
         /// </summary>
         private async Task GoToCommissionAsync()
         {
-            _sensorState.Type = NodeType.Ordinary;
+            _sensorState.Type = NodeType.MeshNode;
             if (_sensorState.SensorLocation.SensorVariant != _sensorState.BLEPayload.SensorVariant)
             {
                 await Application.Current.MainPage.DisplayAlert(Resources.ERROR, Resources.WRONG_SENSOR_VARIANT, Resources.OK);

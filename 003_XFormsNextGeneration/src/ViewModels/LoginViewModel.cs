@@ -5,14 +5,12 @@ using System.IO;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
 using XFormsNextGeneration.Models;
 using XFormsNextGeneration.Views;
 using NextGenerationDataService;
 using Xamarin.Essentials;
 using SqlCache;
-using MQTTnet.Client.Connecting;
 
 namespace XFormsNextGeneration.ViewModels
 {

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using SqlCache;
 using Xamarin.Forms;
-using XFormsNextGeneration.AppResources;
 using XFormsNextGeneration.Models;
 using XFormsNextGeneration.Models.UI;
 using XFormsNextGeneration.Views;

@@ -3,7 +3,6 @@ namespace XFormsNextGeneration.ViewModels
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using Xamarin.Forms;
-    using Configuration;
     using Models;
     using NextGenerationDataService;
     using Views;

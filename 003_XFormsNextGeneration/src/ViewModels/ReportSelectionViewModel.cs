@@ -8,7 +8,6 @@ namespace XFormsNextGeneration.ViewModels
     using System.Runtime.CompilerServices;
     using NextGenerationDataService;
     using Xamarin.Forms;
-    using Configuration;
     using Models;
     using Views;
     using Utils;

@@ -10,7 +10,7 @@ using XFormsNextGeneration.Views;
 using NextGenerationDataService;
 using NextGenerationDataService.Gateway;
 using NextGenerationDataService.Gateway.GatewayMessages;
-using NextGenerationDataService.NGEnums;
+using static NextGenerationDataService.NGEnums;
 
 namespace XFormsNextGeneration.ViewModels
 {
@@ -524,7 +524,7 @@ namespace XFormsNextGeneration.ViewModels
                                          _gatewayState.Gateway.Configuration.NGNetworkConfiguration.ConnectionType;
             // Undefined or aborted means the modal closed without a result. In that case the page
             // state and the decommission flag are left as they were.
-            if (_gatewayState.CommissioningResult != CommissioningResult.undefined && _gatewayState.CommissioningResult != CommissioningResult.aborted)
+            if (_gatewayState.CommissioningResult != CommissioningResult.undefined && _gatewayState.CommissioningResult != CommissioningResult.Cancelled)
             {
                 _weDecommissionedTheGateway = !iUpdate;
 

@@ -7,9 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using XFormsNextGeneration.Views;
-using XFormsNextGeneration.Platform;
 using XFormsNextGeneration.Models;
-using XFormsNextGeneration.Services.FileArchiver;
 
 namespace XFormsNextGeneration.ViewModels
 {
@@ -71,7 +69,7 @@ namespace XFormsNextGeneration.ViewModels
             // and does not query the sensor state itself.
             SensorIsCommissioned = iSensorState.HasHierarchyAssignment();
             TopImageResourceId = Utils.Utils.ImageResourceBySensorVariant(_sensorState.BLEPayload.SensorVariant);
-            SensorRelayTitle = SensorIsCommissioned && IsRelayNode ? Utils.Lang.Resources.RELAY_ID : Utils.Lang.Resources.SENSOR_ID;
+            SensorRelayTitle = SensorIsCommissioned && IsRelayNode ? Resources.RELAY_ID : Resources.SENSOR_ID;
             DebugLog("Set properties");
             // Runs after SensorIsCommissioned is set, because it branches on that value to either
             // fill in or clear the route entries for this device.
@@ -112,19 +110,19 @@ namespace XFormsNextGeneration.ViewModels
             MessagingCenter.Send(this, LISTVIEW_ENABLE_MESSAGE);
         }
 
-        public string TitleText => IsRelayNode ? Utils.Lang.Resources.COMMISSION_RELAY_TITLE : Utils.Lang.Resources.COMMISSION_SENSOR_TITLE;
+        public string TitleText => IsRelayNode ? Resources.COMMISSION_RELAY_TITLE : Resources.COMMISSION_SENSOR_TITLE;
 
         public bool SensorIsCommissioned { get; private set; }
 
         public bool IsRelayNode => _sensorState.Type == NodeType.Relay;
 
-        public string IdLabelText => IsRelayNode ? Utils.Lang.Resources.RELAY_ID : Utils.Lang.Resources.SENSOR_ID;
+        public string IdLabelText => IsRelayNode ? Resources.RELAY_ID : Resources.SENSOR_ID;
 
         public string IDLabelText => $"ID: {_sensorState.DeviceInformation.ShortId}";
 
         public string SensorStatusText => SensorIsCommissioned ?
-                                              IsRelayNode ? Utils.Lang.Resources.RELAY_COMMISSIONED : Utils.Lang.Resources.SENSOR_COMMISSIONED
-                                          : Utils.Lang.Resources.SENSOR_NOT_COMMISSIONED;
+                                              IsRelayNode ? Resources.RELAY_COMMISSIONED : Resources.SENSOR_COMMISSIONED
+                                          : Resources.SENSOR_NOT_COMMISSIONED;
 
         public string SensorIDText => _sensorState.DeviceInformation.ShortId;
 
@@ -148,8 +146,8 @@ namespace XFormsNextGeneration.ViewModels
                 // A commissioned sensor with no SensorLocation shows NO, because the
                 // null-conditional comparison is false.
                 return SensorIsCommissioned ? 
-                    (_sensorState.SensorLocation?.TypeOfSensor == NodeType.Sensor ? 
-                        Utils.Lang.Resources.YES : Utils.Lang.Resources.NO ) : DASH;
+                    (_sensorState.SensorLocation?.TypeOfSensor == NodeType.LeafNode ? 
+                        Resources.YES : Resources.NO ) : DASH;
             }
         }
 
@@ -166,23 +164,23 @@ namespace XFormsNextGeneration.ViewModels
                         switch (_sensorState.Gateway.Configuration.NGNetworkConfiguration.ConnectionType)
                         {
                             case NextGenerationDataService.NGEnums.NetworkType.Ethernet:
-                                networkType = Utils.Lang.Resources.ETHERNET;
+                                networkType = Resources.ETHERNET;
 
-                                // Only DHCP adds a suffix, for example "Ethernet (Dhcp)".
+                                // Only DHCP adds a suffix, for example "Ethernet (DHCP)".
                                 // Statically addressed Ethernet shows the plain label.
-                                if(_sensorState.Gateway.Configuration.NGNetworkConfiguration.AddressingMethod == NextGenerationDataService.Gateway.AddressingMethod.Dhcp)
+                                if(_sensorState.Gateway.Configuration.NGNetworkConfiguration.AddressingMethod == NextGenerationDataService.Gateway.AddressingMethod.DHCP)
                                 {
-                                    networkType += $" ({NextGenerationDataService.Gateway.AddressingMethod.Dhcp})";
+                                    networkType += $" ({NextGenerationDataService.Gateway.AddressingMethod.DHCP})";
                                 }
 
                                 break;
 
                             case NextGenerationDataService.NGEnums.NetworkType.Wifi:
-                                networkType = Utils.Lang.Resources.WIFI;
+                                networkType = Resources.WIFI;
                                 break;
 
                             case NextGenerationDataService.NGEnums.NetworkType.Mobile:
-                                networkType = Utils.Lang.Resources.MOBILE;
+                                networkType = Resources.MOBILE;
                                 break;
                         }
                     }
@@ -218,7 +216,7 @@ namespace XFormsNextGeneration.ViewModels
             }
         }
 
-        public string SensorTagLocationLabel => IsRelayNode ? Utils.Lang.Resources.NAME : Utils.Lang.Resources.SHORT_LOCATION_TAG;
+        public string SensorTagLocationLabel => IsRelayNode ? Resources.NAME : Resources.SHORT_LOCATION_TAG;
 
         public string SensorTagText
         {
@@ -227,11 +225,11 @@ namespace XFormsNextGeneration.ViewModels
                 if (!SensorIsCommissioned)
                     return DASH;
 
-                return _sensorState.SensorLocation != null ? _sensorState.SensorLocation?.Name : Utils.Lang.Resources.DEVICE_NOT_IN_ROUTE;
+                return _sensorState.SensorLocation != null ? _sensorState.SensorLocation?.Name : Resources.DEVICE_NOT_IN_ROUTE;
             }
         }
 
-        public string RelayLocationTextLabel => SensorIsCommissioned && IsRelayNode ? Utils.Lang.Resources.LOCATION : string.Empty;
+        public string RelayLocationTextLabel => SensorIsCommissioned && IsRelayNode ? Resources.LOCATION : string.Empty;
 
         public string RelayLocationText
         {
@@ -240,7 +238,7 @@ namespace XFormsNextGeneration.ViewModels
                 if (!SensorIsCommissioned || !IsRelayNode)
                     return string.Empty;
 
-                return _sensorState.SensorLocation != null ? _sensorState.SensorLocation.CommissioningData.LocationString : Utils.Lang.Resources.DEVICE_NOT_IN_ROUTE;
+                return _sensorState.SensorLocation != null ? _sensorState.SensorLocation.CommissioningData.LocationString : Resources.DEVICE_NOT_IN_ROUTE;
             }
         }
 
@@ -250,7 +248,7 @@ namespace XFormsNextGeneration.ViewModels
         /// </summary>
         private string CommissionedSensorSummary()
         {
-            string s = Utils.Lang.Resources.SENSOR_COMMISSIONED;
+            string s = Resources.SENSOR_COMMISSIONED;
 
             if (_sensorState.HasHierarchyAssignment())
             {
@@ -296,7 +294,7 @@ namespace XFormsNextGeneration.ViewModels
         {
             get
             {
-                return _sensorState.BatteryPercent != 255 ? string.Format(Utils.Lang.Resources.BATTERY_REPORT, _sensorState.BatteryPercent) : Utils.Lang.Resources.BATTERY_NOT_AVAILABLE;
+                return _sensorState.BatteryPercent != 255 ? string.Format(Resources.BATTERY_REPORT, _sensorState.BatteryPercent) : Resources.BATTERY_NOT_AVAILABLE;
             }
             set
             {
@@ -346,8 +344,8 @@ namespace XFormsNextGeneration.ViewModels
             get
             {
                 return _firmwareImages != null ? (
-                    _firmwareImages.Count == 1 ? string.Format(Utils.Lang.Resources.FOTA_UPDATE_SENSOR, _firmwareImages[0].FirmwareVersion ?? new Version()) :
-                    string.Format(Utils.Lang.Resources.MULTIPLE_FOTA_UPDATE_SENSOR, _firmwareImages.Count)) : string.Empty;
+                    _firmwareImages.Count == 1 ? string.Format(Resources.FOTA_UPDATE_SENSOR, _firmwareImages[0].FirmwareVersion ?? new Version()) :
+                    string.Format(Resources.MULTIPLE_FOTA_UPDATE_SENSOR, _firmwareImages.Count)) : string.Empty;
             }
 
         }
@@ -365,9 +363,9 @@ namespace XFormsNextGeneration.ViewModels
             get
             {
                 if (!SensorIsCommissioned)
-                    return Utils.Lang.Resources.COMMISSION;
+                    return Resources.COMMISSION;
 
-                return _weJustCommissionedTheSensor ? Utils.Lang.Resources.DONE : Utils.Lang.Resources.SCAN_NEXT;
+                return _weJustCommissionedTheSensor ? Resources.DONE : Resources.SCAN_NEXT;
             }
             set
             {
@@ -379,7 +377,7 @@ namespace XFormsNextGeneration.ViewModels
         {
             get
             {
-                return SensorIsCommissioned ? Utils.Lang.Resources.DECOMMISSION : Utils.Lang.Resources.COMMISSION_RELAY;
+                return SensorIsCommissioned ? Resources.DECOMMISSION : Resources.COMMISSION_RELAY;
             }
             set
             {
@@ -426,14 +424,14 @@ namespace XFormsNextGeneration.ViewModels
                 if (!_sensorState.BLEPayload.IsConnected)
                 {
                     await Application.Current.MainPage.DisplayAlert(SensorIDText,
-                        string.Format(Utils.Lang.Resources.DEVICE_NO_LONGER_CONNECTED, Utils.Lang.Resources.SENSOR.ToLower().Replace(":", string.Empty), SensorIDText),
-                        Utils.Lang.Resources.CONTINUE);
+                        string.Format(Resources.DEVICE_NO_LONGER_CONNECTED, Resources.SENSOR.ToLower().Replace(":", string.Empty), SensorIDText),
+                        Resources.CONTINUE);
 
                     return;
                 }
 
                 GoingOnToCommission = true;
-                _sensorState.Type = NodeType.Sensor;
+                _sensorState.Type = NodeType.LeafNode;
 
                 // The handler unsubscribes itself, so only the first update after commissioning
                 // refreshes this view. Subscribing again on a later press registers it once more.
@@ -463,8 +461,8 @@ namespace XFormsNextGeneration.ViewModels
             if (!_sensorState.BLEPayload.IsConnected)
             {
                 await Application.Current.MainPage.DisplayAlert(SensorIDText,
-                    string.Format(Utils.Lang.Resources.DEVICE_NO_LONGER_CONNECTED, Utils.Lang.Resources.SENSOR.ToLower().Replace(":", string.Empty), SensorIDText),
-                    Utils.Lang.Resources.CONTINUE);
+                    string.Format(Resources.DEVICE_NO_LONGER_CONNECTED, Resources.SENSOR.ToLower().Replace(":", string.Empty), SensorIDText),
+                    Resources.CONTINUE);
 
                 return;
             }

@@ -40,7 +40,7 @@ namespace XFormsNextGeneration.ViewModels
             }
             else
             {
-                await Application.Current.MainPage.DisplayAlert(null, Utils.Lang.Resources.INCORRECT_PASSWORD, Utils.Lang.Resources.OK);
+                await Application.Current.MainPage.DisplayAlert(null, Resources.INCORRECT_PASSWORD, Resources.OK);
             }
 
             IsBusy = false;

@@ -7,7 +7,7 @@ namespace XFormsNextGeneration.ViewModels
 {
     class SelectFirmwareViewModel : BaseViewModel
     {
-        public string HeaderText { get; } = Utils.Lang.Resources.SELECT_FIRMWARE_TITLE;
+        public string HeaderText { get; } = Resources.SELECT_FIRMWARE_TITLE;
         private Command _cancel;
         private TaskCompletionSource<NGFirmware> _taskCompletionSource;
 

@@ -212,7 +212,7 @@ namespace XFormsNextGeneration.ViewModels
             ReportActions report = Globals.Report;
 
             // Emulators always get a mock report, even when Globals.Report is set.
-            if (DeviceInfo.DeviceType == DeviceType.Virtual)
+            if (Xamarin.Essentials.DeviceInfo.DeviceType == DeviceType.Virtual)
                 report = MockReport.GetMock();
 
             if (report != null)
@@ -223,9 +223,9 @@ namespace XFormsNextGeneration.ViewModels
             }
             else
             {
-                await Application.Current.MainPage.DisplayAlert(XFormsNextGeneration.Models.Resources.REVIEW_ASSET,
-                    XFormsNextGeneration.Models.Resources.REPORT_NOT_AVAILABLE, 
-                    XFormsNextGeneration.Models.Resources.CONTINUE);
+                await Application.Current.MainPage.DisplayAlert(XFormsNextGeneration.Resources.REVIEW_ASSET,
+                    XFormsNextGeneration.Resources.REPORT_NOT_AVAILABLE, 
+                    XFormsNextGeneration.Resources.CONTINUE);
             }
 
         }
@@ -234,7 +234,7 @@ namespace XFormsNextGeneration.ViewModels
         {
             get
             {
-                return string.Format(XFormsNextGeneration.Models.Resources.LAST_SYNC, Globals.Settings?.FormattedTimeSinceLastLogin());
+                return string.Format(XFormsNextGeneration.Resources.LAST_SYNC, Globals.Settings?.FormattedTimeSinceLastLogin());
             }
         }
 
@@ -242,7 +242,7 @@ namespace XFormsNextGeneration.ViewModels
         {
             get
             {
-                return string.Format(XFormsNextGeneration.Models.Resources.SESSION_DURATION, Globals.Settings?.FormattedTimeSpan(UserSettings.LoginValidityPediod));
+                return string.Format(XFormsNextGeneration.Resources.SESSION_DURATION, Globals.Settings?.FormattedTimeSpan(UserSettings.LoginValidityPediod));
             }
         }
 
@@ -259,9 +259,9 @@ namespace XFormsNextGeneration.ViewModels
             if (Globals.Settings.SessionExpired == true)
             {
                 // log user out and redirect to login page
-                await Application.Current.MainPage.DisplayAlert(XFormsNextGeneration.Models.Resources.LOGIN_EXPIRED,
-                    XFormsNextGeneration.Models.Resources.LOGGED_OUT_USER_SESSION_HAS_EXPIRED, 
-                    XFormsNextGeneration.Models.Resources.OK);
+                await Application.Current.MainPage.DisplayAlert(XFormsNextGeneration.Resources.LOGIN_EXPIRED,
+                    XFormsNextGeneration.Resources.LOGGED_OUT_USER_SESSION_HAS_EXPIRED, 
+                    XFormsNextGeneration.Resources.OK);
                 await LogOutUserAsync(true);
             }
             else
@@ -288,8 +288,8 @@ namespace XFormsNextGeneration.ViewModels
                 return;
 
             var response = await Application.Current.MainPage.DisplayAlert(null,
-                    XFormsNextGeneration.Models.Resources.SESSION_EXPIRATION_INFO,
-                    XFormsNextGeneration.Models.Resources.OK, Models.Resources.DONT_SHOW_AGAIN);
+                    XFormsNextGeneration.Resources.SESSION_EXPIRATION_INFO,
+                    XFormsNextGeneration.Resources.OK, Resources.DONT_SHOW_AGAIN);
             // do not bother user about the expiration date again
             if (response == false)
             {
@@ -324,7 +324,7 @@ namespace XFormsNextGeneration.ViewModels
         {
             get
             {
-                return string.Format(Models.Resources.SELECTED_MONITOR, Globals.EndPoint.FriendlyName ?? XFormsNextGeneration.Models.Resources.SELECTED_MONITOR_UNNAMED);
+                return string.Format(Resources.SELECTED_MONITOR, Globals.EndPoint.FriendlyName ?? XFormsNextGeneration.Resources.SELECTED_MONITOR_UNNAMED);
             }
         }
 
@@ -356,7 +356,7 @@ namespace XFormsNextGeneration.ViewModels
                     _cloudTimer.AutoReset = false;
                     _cloudTimer.Start();
 
-                    Models.UI.Toast.Popup(Models.Resources.TOUR_SYNCED, false);
+                    Models.UI.Toast.Popup(Resources.TOUR_SYNCED, false);
                 }
             }
             else
@@ -365,7 +365,7 @@ namespace XFormsNextGeneration.ViewModels
                 // idle, not for the click-block period.
                 if (!IsBusy & !NetworkAvailable())
                 {
-                    await Application.Current.MainPage.DisplayAlert(null, Models.Resources.WAIT_FOR_ONLINE_BEFORE_SYNC, Models.Resources.OK);
+                    await Application.Current.MainPage.DisplayAlert(null, Resources.WAIT_FOR_ONLINE_BEFORE_SYNC, Resources.OK);
                 }
             }
         }

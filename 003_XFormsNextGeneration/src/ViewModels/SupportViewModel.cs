@@ -68,23 +68,23 @@ namespace XFormsNextGeneration.ViewModels
         {
             // Items are matched by their localized display name, so two items sharing a resource
             // string would go to the first matching branch.
-            if (item.ItemName == Models.Resources.VIEW_LOGS)
+            if (item.ItemName == Resources.VIEW_LOGS)
             {
                 await GoToViewLogs();
             }
-            else if (item.ItemName == Models.Resources.SUPPORT_LICENSES_TITLE)
+            else if (item.ItemName == Resources.SUPPORT_LICENSES_TITLE)
             {
                 await GoToViewLicenses();
             }
-            else if (item.ItemName == Models.Resources.DEVICE_CERTIFICATION)
+            else if (item.ItemName == Resources.DEVICE_CERTIFICATION)
             {
                 await GoToViewCertification();
             }
-            else if (item.ItemName == Models.Resources.SUPPORT_RESET_OPTIONS)
+            else if (item.ItemName == Resources.SUPPORT_RESET_OPTIONS)
             {
                 await GoToViewReset();
             }
-            else if (item.ItemName == Models.Resources.SUPPORT_PORTAL)
+            else if (item.ItemName == Resources.SUPPORT_PORTAL)
             {
                 await GoToViewSupportPortal();
             }
@@ -136,29 +136,29 @@ namespace XFormsNextGeneration.ViewModels
         {
             SupportViewItemList packets = new SupportViewItemList();
             packets.Add(new SupportViewItem { ItemName = $"{AppInfo.VersionString} ({AppInfo.BuildString})", Type = SupportItemType.VersionNumber });
-            packets.GroupName = Models.Resources.SUPPORT_VERSION_NUMBER_TITLE;
+            packets.GroupName = Resources.SUPPORT_VERSION_NUMBER_TITLE;
             return packets;
         }
 
         private SupportViewItemList CreateSupportSection()
         {
             SupportViewItemList packets = new SupportViewItemList();
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_OFFICES_TITLE , LinkUri = "https://www.support.example/group/support/locations" , Type = SupportItemType.OpenBrowser });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_DISTRIBUTORS_TITLE , LinkUri = "https://www.support.example/group/support/find-a-distributor" , Type = SupportItemType.OpenBrowser });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_REQUESTS_TITLE , LinkUri = "https://www.support.example/cm/tsg" , Type = SupportItemType.OpenBrowser });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_VIDEOS_TITLE , LinkUri = "https://www.support.example/IMx1" , Type = SupportItemType.OpenBrowser });
-            packets.GroupName = Models.Resources.SUPPORT_SUPPORT_TITLE;
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_OFFICES_TITLE , LinkUri = "https://www.support.example/group/support/locations" , Type = SupportItemType.OpenBrowser });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_DISTRIBUTORS_TITLE , LinkUri = "https://www.support.example/group/support/find-a-distributor" , Type = SupportItemType.OpenBrowser });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_REQUESTS_TITLE , LinkUri = "https://www.support.example/cm/tsg" , Type = SupportItemType.OpenBrowser });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_VIDEOS_TITLE , LinkUri = "https://www.support.example/IMx1" , Type = SupportItemType.OpenBrowser });
+            packets.GroupName = Resources.SUPPORT_SUPPORT_TITLE;
             return packets;
         }
 
         private SupportViewItemList CreateLegalInfoSection()
         {
             SupportViewItemList packets = new SupportViewItemList();
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_PRIVACY_POLICY_TITLE, LinkUri = "https://www.support.example/group/footer/privacy-policy.html", Type = SupportItemType.OpenBrowser });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_TERMS_CONDITIONS_TITLE, LinkUri = "https://www.support.example/group/footer/terms-and-conditions.html", Type = SupportItemType.OpenBrowser });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_OWNERSHIP_TITLE, LinkUri = "https://www.support.example/group/footer/site-ownership.html", Type = SupportItemType.OpenBrowser });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_LICENSES_TITLE, Type = SupportItemType.OpenView });
-            packets.GroupName = Models.Resources.SUPPORT_LEGAL_INFO_ITLE;
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_PRIVACY_POLICY_TITLE, LinkUri = "https://www.support.example/group/footer/privacy-policy.html", Type = SupportItemType.OpenBrowser });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_TERMS_CONDITIONS_TITLE, LinkUri = "https://www.support.example/group/footer/terms-and-conditions.html", Type = SupportItemType.OpenBrowser });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_OWNERSHIP_TITLE, LinkUri = "https://www.support.example/group/footer/site-ownership.html", Type = SupportItemType.OpenBrowser });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_LICENSES_TITLE, Type = SupportItemType.OpenView });
+            packets.GroupName = Resources.SUPPORT_LEGAL_INFO_ITLE;
             return packets;
         }
 
@@ -166,8 +166,8 @@ namespace XFormsNextGeneration.ViewModels
         {
             // Must run before CreateDiagnosticsSection's items are used by SaveSettings, which
             // reads _logItem and _dailyLogItem.
-            _logItem = new SupportViewItem { ItemName = Models.Resources.SUPPORT_LOG_EVENTS_TITLE, Type = SupportItemType.Toggle, Toggled = _user.Logging, };
-            _dailyLogItem = new SupportViewItem { ItemName = Models.Resources.SUPPORT_LOG_PER_DAY_TITLE, Type = SupportItemType.Toggle, Toggled = _user.DailyLog, ToggleEnabled = _user.Logging };
+            _logItem = new SupportViewItem { ItemName = Resources.SUPPORT_LOG_EVENTS_TITLE, Type = SupportItemType.Toggle, Toggled = _user.Logging, };
+            _dailyLogItem = new SupportViewItem { ItemName = Resources.SUPPORT_LOG_PER_DAY_TITLE, Type = SupportItemType.Toggle, Toggled = _user.DailyLog, ToggleEnabled = _user.Logging };
             _logItem.PropertyChanged += (sender, e) => {
                 if (e.PropertyName == "Toggled")
                 {
@@ -178,19 +178,19 @@ namespace XFormsNextGeneration.ViewModels
 
 
             SupportViewItemList packets = new SupportViewItemList();
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.VIEW_LOGS, Type = SupportItemType.OpenView });
+            packets.Add(new SupportViewItem { ItemName = Resources.VIEW_LOGS, Type = SupportItemType.OpenView });
             packets.Add(_logItem);
             packets.Add(_dailyLogItem);
-            packets.GroupName = Models.Resources.SUPPORT_DIAGNOSTICS_TITLE;
+            packets.GroupName = Resources.SUPPORT_DIAGNOSTICS_TITLE;
             return packets;
         }
 
         private SupportViewItemList CreateAdvancedSection()
         {
             SupportViewItemList packets = new SupportViewItemList();
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.DEVICE_CERTIFICATION, Type = SupportItemType.OpenView });
-            packets.Add(new SupportViewItem { ItemName = Models.Resources.SUPPORT_RESET_OPTIONS, Type = SupportItemType.OpenView });
-            packets.GroupName = Models.Resources.SUPPORT_ADVANCED_TITLE;
+            packets.Add(new SupportViewItem { ItemName = Resources.DEVICE_CERTIFICATION, Type = SupportItemType.OpenView });
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_RESET_OPTIONS, Type = SupportItemType.OpenView });
+            packets.GroupName = Resources.SUPPORT_ADVANCED_TITLE;
             return packets;
         }
     }

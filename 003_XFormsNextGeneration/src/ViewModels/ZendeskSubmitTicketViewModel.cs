@@ -217,7 +217,7 @@ namespace XFormsNextGeneration.ViewModels
             };
 
             // The ticket id is sent only for follow-ups; new tickets pass 0.
-            BrilaNor.Core.Models.ZendeskResponse lResponse = await _supportService.SubmitOrOutbox(ExistingRequest ? ZendeskRequestType.RepeatExisting : ZendeskRequestType.New, 
+            BrilaNor.Core.Models.ZendeskResponse lResponse = await _supportService.SubmitOrOutbox(ExistingRequest ? ZendeskRequestType.Reply : ZendeskRequestType.NewRequest, 
                                                                                                     ExistingRequest ? _existingTicketPayload.Ticket.Id : 0,
                                                                                                     lTicketRequest);
 
@@ -227,7 +227,7 @@ namespace XFormsNextGeneration.ViewModels
                 {
                     Ticket = lResponse.ResultingTicket.Ticket,
                     RequestSucceeded = lResponse.Success,
-                    RequestType = ExistingRequest ? ZendeskRequestType.RepeatExisting : ZendeskRequestType.New,
+                    RequestType = ExistingRequest ? ZendeskRequestType.Reply : ZendeskRequestType.NewRequest,
                 };
 
                 await _navigation.PushAsync(new Views.ZendeskTicketConfirmationView(lPayload));

@@ -37,7 +37,7 @@ namespace XFormsNextGeneration.ViewModels
             {
                 // New tickets and follow-ups use different confirmation texts, both filled with
                 // the ticket id.
-                if (_createTicketPayload.RequestType == ZendeskRequestType.New)
+                if (_createTicketPayload.RequestType == ZendeskRequestType.NewRequest)
                 {
                     // The null-conditional does not guard the RequestType read above, so the
                     // payload must be non-null.

@@ -72,7 +72,7 @@ namespace XFormsNextGeneration.ViewModels
             {
                 // The clone gives the submit screen its own copy, so edits there do not touch this
                 // screen's ticket.
-                CreateTicketPayload lPayload = new CreateTicketPayload() { RequestType = ZendeskRequestType.RepeatExisting, Ticket = _ticket.Clone() };
+                CreateTicketPayload lPayload = new CreateTicketPayload() { RequestType = ZendeskRequestType.Reply, Ticket = _ticket.Clone() };
 
                 await _navigation.PushAsync(new Views.ZendeskSubmitTicketView(lPayload));
 

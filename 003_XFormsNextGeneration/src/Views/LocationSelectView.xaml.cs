@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using NextGenerationDataService.NGBase;
+using NextGenerationDataService;
 using XFormsNextGeneration.ViewModels;
 using XFormsNextGeneration.Models;
 

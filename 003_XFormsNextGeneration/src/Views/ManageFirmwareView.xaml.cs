@@ -3,7 +3,6 @@ using XFormsNextGeneration.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XFormsNextGeneration.Models;
-using XFormsNextGeneration.DataServices;
 using XFormsNextGeneration.CustomRenderers;
 
 namespace XFormsNextGeneration.Views

@@ -12,7 +12,6 @@ namespace XFormsNextGeneration.Views
     /// <summary>
     /// A view showing the details of a scanned gateway.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ScannedGatewayView : ContentPage
     {
         private StackLayout UpdateButtonLayout;

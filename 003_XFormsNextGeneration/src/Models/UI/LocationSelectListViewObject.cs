@@ -12,7 +12,7 @@ namespace XFormsNextGeneration.Models.UI
 
         public object Source { get; internal set; }
 
-        public LocationSelectListViewObject(object iSource, DeviceInfo iDeviceInfo, IMx1SensorTypes? sensorVariant)
+        public LocationSelectListViewObject(object iSource, DeviceInfo iDeviceInfo, IMx1SensorTypes? sensorVariant = null)
         {
             Source = iSource;
             _deviceInfo = iDeviceInfo;
