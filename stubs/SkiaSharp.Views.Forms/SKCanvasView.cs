@@ -20,14 +20,11 @@ namespace SkiaSharp.Views.Forms
 
     /// <summary>
     /// A Xamarin.Forms view drawn through Skia: every invalidation (and every new size) paints a
-    /// raster surface of the view's size, which is kept as the view's last drawn picture.
+    /// raster surface of the view's size.
     /// </summary>
     public class SKCanvasView : View
     {
         public event EventHandler<SKPaintSurfaceEventArgs> PaintSurface;
-
-        /// <summary>The last frame painted, or null before the view has a size.</summary>
-        public SKImage Snapshot { get; private set; }
 
         public void InvalidateSurface()
         {
@@ -40,8 +37,6 @@ namespace SkiaSharp.Views.Forms
             using (var surface = SKSurface.Create(info))
             {
                 OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info));
-                Snapshot?.Dispose();
-                Snapshot = surface.Snapshot();
             }
         }
 

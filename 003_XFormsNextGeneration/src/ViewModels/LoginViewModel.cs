@@ -183,7 +183,7 @@ namespace XFormsNextGeneration.ViewModels
             {
                 // The dialog is skipped once the user has declined to set an admin password.
                 // Declining stores the flag below.
-                bool wantsAdminPassword = !(Application.Current.Properties.ContainsKey("DontAskAdminPassword") && Application.Current.Properties.ContainsKey("DontAskAdminPassword"));
+                bool wantsAdminPassword = !(Application.Current.Properties.ContainsKey("DontAskAdminPassword") && (bool)Application.Current.Properties["DontAskAdminPassword"]);
 
                 if (wantsAdminPassword)
                 {

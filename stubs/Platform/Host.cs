@@ -1,0 +1,368 @@
+// A stand-in of the phone platform (the Android platform project's screen, keys and dialogs), written
+// for this project: it starts the app on the UI thread, prints the top page as a person would see it
+// after each step, and reads tap/type/pick/back commands and alert answers from a TextReader.
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace Platform
+{
+    public class Host
+    {
+        readonly TextReader _input;
+        readonly TextWriter _output;
+        readonly bool _echo;
+        readonly UiThread _ui = new UiThread();
+        readonly ConcurrentQueue<object> _dialogs = new ConcurrentQueue<object>();
+        readonly List<(Element element, object item, int index, bool enabled)> _targets = new List<(Element, object, int, bool)>();
+
+        /// <summary>What the phone shows over the page for a moment (toasts, sounds, the share sheet), printed with the next screen.</summary>
+        public static readonly ConcurrentQueue<string> Notices = new ConcurrentQueue<string>();
+        readonly ConditionalWeakTable<object, View> _itemViews = new ConditionalWeakTable<object, View>();
+        Application _app;
+        Page _top;
+
+        /// <summary>How long the UI thread must be quiet before the screen is printed.</summary>
+        public int QuietMilliseconds { get; set; } = 300;
+
+        /// <summary>The longest wait for a busy indicator to stop before the screen is printed anyway.</summary>
+        public TimeSpan LongestWait { get; set; } = TimeSpan.FromSeconds(90);
+
+        public Host(TextReader input, TextWriter output, bool echo)
+        {
+            _input = input;
+            _output = output;
+            _echo = echo;
+            _ui.Crashed = Threw;
+            _ui.AfterEach = ShowTopPage;
+        }
+
+        /// <summary>Sets up the platform, then builds the app and starts it on the UI thread.</summary>
+        public void Start(string dataFolder, Action registerServices, Func<Application> createApp)
+        {
+            _ui.Invoke(() =>
+            {
+                PropertiesFile.Folder = dataFolder;
+                Device.PlatformServices = new PhonePlatformServices(_ui, dataFolder);
+                Device.Info = new PhoneDeviceInfo();
+                Device.SetIdiom(TargetIdiom.Phone);
+                DependencyService.Register<ISystemResourcesProvider, SystemResources>();
+                DependencyService.Register<IDeserializer, PropertiesFile>();
+                registerServices?.Invoke();
+                MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => _dialogs.Enqueue(args));
+                MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, args) => _dialogs.Enqueue(args));
+                _app = createApp();
+                ShowTopPage();
+                _app.SendStart();
+            });
+        }
+
+        /// <summary>Prints the screen, then runs each command read and prints the screen after it, to the end of the input.</summary>
+        public void Run()
+        {
+            Print();
+            string line;
+            while (Prompt() && (line = _input.ReadLine()) != null)
+            {
+                if (_echo) _output.WriteLine(line);
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                string error = _dialogs.TryPeek(out var dialog) ? Answer(dialog, line) : OnUi(() => Command(line));
+                if (error != null) _output.WriteLine("?? " + error);
+                Print();
+            }
+            _output.WriteLine();
+            _output.Flush();
+        }
+
+        // On a phone an exception the app leaves unhandled ends it; here it is shown and the session goes on.
+        void Threw(Exception e) => _output.WriteLine("!! the app threw " + e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
+
+        string OnUi(Func<string> func)
+        {
+            try { return _ui.Invoke(func); }
+            catch (Exception e) { Threw(e); return null; }
+        }
+
+        bool Prompt()
+        {
+            _output.Write("> ");
+            _output.Flush();
+            return true;
+        }
+
+        /// <summary>Waits until the app is quiet and shows no busy indicator (or a dialog is up), then prints the top page or dialog.</summary>
+        public void Print()
+        {
+            var start = DateTime.UtcNow;
+            while (_dialogs.IsEmpty && DateTime.UtcNow - start < LongestWait)
+            {
+                if (_ui.Idle(QuietMilliseconds) && !_ui.Invoke(() => Busy(_top))) break;
+                Thread.Sleep(20);
+            }
+            _output.Write(_dialogs.TryPeek(out var dialog) ? Dialog(dialog) : OnUi(Screen));
+            _output.Flush();
+        }
+
+        // The Android platform sends Appearing/Disappearing as pages come and go and enables each page shown.
+        void ShowTopPage()
+        {
+            var main = _app?.MainPage;
+            if (main == null) return;
+            main.IsPlatformEnabled = true;
+            var modals = main.Navigation.ModalStack;
+            var top = modals.Count > 0 ? modals[modals.Count - 1] : main;
+            while (true)
+            {
+                top.IsPlatformEnabled = true;
+                if (top is NavigationPage nav && nav.CurrentPage != null) top = nav.CurrentPage;
+                else if (top is FlyoutPage flyout && flyout.Detail != null) top = flyout.Detail;
+                else if (top is TabbedPage tabs && tabs.CurrentPage != null) top = tabs.CurrentPage;
+                else break;
+            }
+            if (top == _top) return;
+            var old = _top;
+            _top = top;
+            old?.SendDisappearing();
+            top.SendAppearing();
+        }
+
+        static bool Busy(Element element) => element switch
+        {
+            null => false,
+            VisualElement v when !v.IsVisible => false,
+            ActivityIndicator a => a.IsRunning,
+            ListView l when l.IsRefreshing => true,
+            _ => ((IElementController)element).LogicalChildren.Any(Busy),
+        };
+
+        string Dialog(object dialog)
+        {
+            var sb = new StringBuilder("---- dialog ----\n");
+            if (dialog is AlertArguments alert)
+            {
+                if (!string.IsNullOrEmpty(alert.Title)) sb.Append(alert.Title).Append('\n');
+                if (!string.IsNullOrEmpty(alert.Message)) sb.Append(alert.Message).Append('\n');
+                foreach (var button in new[] { alert.Accept, alert.Cancel }.Where(b => b != null)) sb.Append("  [").Append(button).Append("]\n");
+            }
+            else if (dialog is ActionSheetArguments sheet)
+            {
+                if (!string.IsNullOrEmpty(sheet.Title)) sb.Append(sheet.Title).Append('\n');
+                foreach (var button in new[] { sheet.Destruction }.Concat(sheet.Buttons).Append(sheet.Cancel).Where(b => b != null)) sb.Append("  [").Append(button).Append("]\n");
+            }
+            return sb.Append("(answer with a button's text)\n").ToString();
+        }
+
+        string Answer(object dialog, string line)
+        {
+            bool Is(string button) => button != null && string.Equals(button, line, StringComparison.OrdinalIgnoreCase);
+            if (dialog is AlertArguments alert && (Is(alert.Accept) || Is(alert.Cancel)))
+            {
+                _dialogs.TryDequeue(out _);
+                _ui.Post(_ => alert.SetResult(Is(alert.Accept)), null);
+                return null;
+            }
+            if (dialog is ActionSheetArguments sheet && (Is(sheet.Destruction) || Is(sheet.Cancel) || sheet.Buttons.Any(Is)))
+            {
+                _dialogs.TryDequeue(out _);
+                var chosen = new[] { sheet.Destruction, sheet.Cancel }.Concat(sheet.Buttons).First(Is);
+                _ui.Post(_ => sheet.SetResult(chosen), null);
+                return null;
+            }
+            return "a dialog is open: answer with one of its buttons";
+        }
+
+        string Command(string line)
+        {
+            var parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (parts[0] == "back")
+            {
+                Back();
+                return null;
+            }
+            if (parts.Length < 2 || !int.TryParse(parts[1], out var n) || n < 1 || n > _targets.Count)
+                return "commands: tap N | type N TEXT | pick N I | back";
+            var (element, item, index, enabled) = _targets[n - 1];
+            if (!enabled) return "[" + n + "] is disabled: nothing happens";
+            switch (parts[0])
+            {
+                case "tap": return Tap(element, item, index);
+                case "type" when element is InputView input:
+                    input.Text = parts.Length > 2 ? parts[2] : string.Empty;
+                    return null;
+                case "pick" when element is Picker picker && parts.Length > 2 && int.TryParse(parts[2], out var i) && i >= 0 && i < picker.Items.Count:
+                    picker.SelectedIndex = i;
+                    return null;
+                default: return "[" + n + "] cannot do " + parts[0];
+            }
+        }
+
+        string Tap(Element element, object item, int index)
+        {
+            switch (element)
+            {
+                case ToolbarItem toolbarItem: ((IMenuItemController)toolbarItem).Activate(); break;
+                case ListView list: list.NotifyRowTapped(index, (Cell)item); break;
+                case CollectionView collection: collection.SelectedItem = item; break;
+                case Button button: button.SendClicked(); break;
+                case Switch toggle: toggle.IsToggled = !toggle.IsToggled; break;
+                case CheckBox box: box.IsChecked = !box.IsChecked; break;
+                case RadioButton radio: radio.IsChecked = true; break;
+                case View view when Taps(view).Any():
+                    foreach (var tap in Taps(view).ToList()) tap.SendTapped(view);
+                    break;
+                default: return "nothing happens: type into an entry with type N TEXT, choose in a picker with pick N I";
+            }
+            return null;
+        }
+
+        // Back key: the platform project hands it to App.DoBack first; the top modal page or the main page
+        // then handles it, and a modal page not handling it is closed. Unhandled at the root, the app is left.
+        void Back()
+        {
+            if (!(bool)(_app.GetType().GetProperty("DoBack")?.GetValue(_app) ?? true)) return;
+            var modals = _app.MainPage.Navigation.ModalStack;
+            if (modals.Count > 0)
+            {
+                if (!modals[modals.Count - 1].SendBackButtonPressed()) _app.MainPage.Navigation.PopModalAsync();
+            }
+            else if (!_app.MainPage.SendBackButtonPressed())
+            {
+                _output.WriteLine("(back leaves the app)");
+            }
+        }
+
+        static IEnumerable<TapGestureRecognizer> Taps(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>();
+
+        string Screen()
+        {
+            _targets.Clear();
+            var sb = new StringBuilder("================\n");
+            while (Notices.TryDequeue(out var notice)) sb.Append("(").Append(notice).Append(")\n");
+            var page = _top;
+            if (page == null) return sb.Append("(no page)\n").ToString();
+            if (page.Parent is NavigationPage && NavigationPage.GetHasNavigationBar(page))
+            {
+                sb.Append("# ").Append(page.Title).Append('\n');
+                foreach (var toolbarItem in page.ToolbarItems) Line(sb, 0, toolbarItem.Text + " (toolbar)", toolbarItem, toolbarItem.IsEnabled);
+            }
+            Walk(sb, page, 0, true);
+            return sb.ToString();
+        }
+
+        void Line(StringBuilder sb, int depth, string text, Element target = null, bool enabled = true, object item = null, int index = 0)
+        {
+            sb.Append(' ', 2 * depth);
+            if (target != null)
+            {
+                _targets.Add((target, item, index, enabled));
+                sb.Append('[').Append(_targets.Count).Append("] ");
+            }
+            sb.Append(text);
+            if (target != null && !enabled) sb.Append(" (disabled)");
+            sb.Append('\n');
+        }
+
+        void Walk(StringBuilder sb, Element element, int depth, bool enabled)
+        {
+            if (element is VisualElement visual)
+            {
+                if (!visual.IsVisible) return;
+                enabled &= visual.IsEnabled;
+            }
+            var tappable = element is View view && Taps(view).Any() ? element : null;
+            switch (element)
+            {
+                case Label label:
+                    var text = label.FormattedText?.ToString() ?? label.Text;
+                    if (!string.IsNullOrWhiteSpace(text)) Line(sb, depth, text, tappable, enabled);
+                    return;
+                case Entry entry:
+                    Line(sb, depth, "entry" + Quoted(entry.Placeholder) + ": " + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text), entry, enabled);
+                    return;
+                case Editor editor:
+                    Line(sb, depth, "editor" + Quoted(editor.Placeholder) + ": " + editor.Text, editor, enabled);
+                    return;
+                case Button button:
+                    Line(sb, depth, "button: " + button.Text, button, enabled);
+                    return;
+                case Switch toggle:
+                    Line(sb, depth, "switch: " + (toggle.IsToggled ? "on" : "off"), toggle, enabled);
+                    return;
+                case CheckBox box:
+                    Line(sb, depth, "checkbox: " + (box.IsChecked ? "[x]" : "[ ]"), box, enabled);
+                    return;
+                case RadioButton radio:
+                    Line(sb, depth, "radio " + (radio.IsChecked ? "(o) " : "( ) ") + radio.Content, radio, enabled);
+                    return;
+                case Picker picker:
+                    Line(sb, depth, "picker" + Quoted(picker.Title) + ": " + (picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "")
+                        + "  (" + string.Join(", ", picker.Items.Select((s, i) => i + " " + s)) + ")", picker, enabled);
+                    return;
+                case DatePicker date:
+                    Line(sb, depth, "date: " + date.Date.ToString(date.Format));
+                    return;
+                case ProgressBar progress:
+                    Line(sb, depth, "progress: " + Math.Round(progress.Progress * 100) + "%");
+                    return;
+                case ActivityIndicator busy:
+                    if (busy.IsRunning) Line(sb, depth, "(busy)");
+                    return;
+                case ListView list:
+                    var cells = list.TemplatedItems;
+                    for (int i = 0; i < cells.Count; i++)
+                    {
+                        var cell = cells[i];
+                        Line(sb, depth, "item:", list, enabled && cell.IsEnabled, cell, i);
+                        if (cell is TextCell textCell) Line(sb, depth + 1, textCell.Text + (string.IsNullOrEmpty(textCell.Detail) ? "" : " / " + textCell.Detail));
+                        else if (cell is ViewCell viewCell) Walk(sb, viewCell.View, depth + 1, enabled);
+                    }
+                    return;
+                case CollectionView collection:
+                    foreach (var item in collection.ItemsSource ?? Array.Empty<object>())
+                    {
+                        var itemView = _itemViews.GetValue(item, it => ItemView(collection, it));
+                        Line(sb, depth, "item:", collection, enabled, item);
+                        Walk(sb, itemView, depth + 1, enabled);
+                    }
+                    return;
+            }
+            if (element is Image || element.GetType().GetProperty("ResourceId") != null)
+            {
+                Line(sb, depth, "icon: " + IconName(element), tappable, enabled);
+                return;
+            }
+            if (tappable != null) Line(sb, depth++, "tap:", tappable, enabled);
+            IEnumerable<Element> children = ((IElementController)element).LogicalChildren;
+            if (element is Grid) children = children.OrderBy(c => Grid.GetRow((BindableObject)c)).ThenBy(c => Grid.GetColumn((BindableObject)c));
+            foreach (var child in children.ToList()) Walk(sb, child, depth, enabled);
+        }
+
+        static string Quoted(string text) => string.IsNullOrEmpty(text) ? "" : " \"" + text + "\"";
+
+        static View ItemView(ItemsView items, object item)
+        {
+            var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : items.ItemTemplate;
+            var view = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
+            view.BindingContext = item;
+            return view;
+        }
+
+        static string IconName(Element element)
+        {
+            var resource = element.GetType().GetProperty("ResourceId")?.GetValue(element) as string;
+            if (resource == null && element is Image image) resource = (image.Source as FileImageSource)?.File ?? image.Source?.ToString();
+            resource ??= element.AutomationId ?? element.GetType().Name;
+            var parts = resource.Split('.');
+            return parts.Length > 2 ? parts[parts.Length - 2] : resource;
+        }
+    }
+}
