@@ -2,7 +2,6 @@
 // for this project: it starts the app on the UI thread, prints the top page as a person would see it
 // after each step, and reads tap/type/pick/back commands and alert answers from a TextReader.
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -23,12 +22,13 @@ namespace Platform
         readonly UiThread _ui = new UiThread();
         readonly ConcurrentQueue<object> _dialogs = new ConcurrentQueue<object>();
         readonly List<(Element element, object item, int index, bool enabled)> _targets = new List<(Element, object, int, bool)>();
-
-        /// <summary>What the phone shows over the page for a moment (toasts, sounds, the share sheet), printed with the next screen.</summary>
-        public static readonly ConcurrentQueue<string> Notices = new ConcurrentQueue<string>();
         readonly ConditionalWeakTable<object, View> _itemViews = new ConditionalWeakTable<object, View>();
         Application _app;
+        Func<bool> _backKey;
         Page _top;
+
+        /// <summary>What the phone shows over the page for a moment (toasts, sounds), printed with the next screen.</summary>
+        public static readonly ConcurrentQueue<string> Notices = new ConcurrentQueue<string>();
 
         /// <summary>How long the UI thread must be quiet before the screen is printed.</summary>
         public int QuietMilliseconds { get; set; } = 300;
@@ -45,9 +45,11 @@ namespace Platform
             _ui.AfterEach = ShowTopPage;
         }
 
-        /// <summary>Sets up the platform, then builds the app and starts it on the UI thread.</summary>
-        public void Start(string dataFolder, Action registerServices, Func<Application> createApp)
+        /// <summary>Sets up the platform, then builds the app and starts it on the UI thread. The back key asks backKey first
+        /// (as the platform project's OnBackPressed does) and goes on to the pages only when it answers true.</summary>
+        public void Start(string dataFolder, Action registerServices, Func<Application> createApp, Func<bool> backKey)
         {
+            _backKey = backKey;
             _ui.Invoke(() =>
             {
                 PropertiesFile.Folder = dataFolder;
@@ -69,9 +71,12 @@ namespace Platform
         public void Run()
         {
             Print();
-            string line;
-            while (Prompt() && (line = _input.ReadLine()) != null)
+            while (true)
             {
+                _output.Write("> ");
+                _output.Flush();
+                var line = _input.ReadLine();
+                if (line == null) break;
                 if (_echo) _output.WriteLine(line);
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
@@ -90,13 +95,6 @@ namespace Platform
         {
             try { return _ui.Invoke(func); }
             catch (Exception e) { Threw(e); return null; }
-        }
-
-        bool Prompt()
-        {
-            _output.Write("> ");
-            _output.Flush();
-            return true;
         }
 
         /// <summary>Waits until the app is quiet and shows no busy indicator (or a dialog is up), then prints the top page or dialog.</summary>
@@ -224,11 +222,11 @@ namespace Platform
             return null;
         }
 
-        // Back key: the platform project hands it to App.DoBack first; the top modal page or the main page
-        // then handles it, and a modal page not handling it is closed. Unhandled at the root, the app is left.
+        // Back key: the top modal page or the main page handles it, and a modal page not handling it is closed.
+        // Unhandled at the root, the app is left.
         void Back()
         {
-            if (!(bool)(_app.GetType().GetProperty("DoBack")?.GetValue(_app) ?? true)) return;
+            if (!_backKey()) return;
             var modals = _app.MainPage.Navigation.ModalStack;
             if (modals.Count > 0)
             {

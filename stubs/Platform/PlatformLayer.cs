@@ -130,7 +130,7 @@ namespace Platform
         // Nothing is drawn: a view asks for the size its text would take at 8 x 16 per character.
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
         {
-            var text = (view as Label)?.Text ?? (view as Button)?.Text ?? (view as InputView as Entry)?.Text ?? string.Empty;
+            var text = (view as Label)?.Text ?? (view as Button)?.Text ?? (view as InputView)?.Text ?? string.Empty;
             return new SizeRequest(new Size(Math.Min(widthConstraint, 8 * text.Length), 16));
         }
     }

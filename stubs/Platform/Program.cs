@@ -14,7 +14,7 @@ namespace Platform
             // The data folder of the Xamarin.Essentials stand-in ($XFNG_DATA_DIR) holds the cache folder.
             var dataFolder = Path.GetDirectoryName(FileSystem.CacheDirectory);
             var host = new Host(Console.In, Console.Out, Console.IsInputRedirected);
-            host.Start(dataFolder, () => PhoneServices.Register(dataFolder), () => App.Instance);
+            host.Start(dataFolder, () => PhoneServices.Register(dataFolder), () => App.Instance, () => App.Instance.DoBack);
             host.Run();
             Environment.Exit(0);
         }
