@@ -1,7 +1,5 @@
 using System;
-using System.ComponentModel;
 using Android.Runtime;
-using Java.Interop;
 
 namespace NO.Obnodor.Android.Ble
 {
@@ -9,35 +7,6 @@ namespace NO.Obnodor.Android.Ble
 	[global::Android.Runtime.Register ("no/obnodor/android/ble/SimpleValueRequest", DoNotGenerateAcw=true)]
 	[global::Java.Interop.JavaTypeParameters (new string [] {"T"})]
 	public class SimpleValueRequest : global::Java.Lang.Object {
-		static readonly JniPeerMembers _members = new XAPeerMembers ("no/obnodor/android/ble/SimpleValueRequest", typeof (SimpleValueRequest));
-
-		internal static IntPtr class_ref {
-			get {
-				return _members.JniPeerType.PeerReference.Handle;
-			}
-		}
-
-		[EditorBrowsable (EditorBrowsableState.Advanced)]
-		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
-			get {
-				return _members;
-			}
-		}
-
-		[EditorBrowsable (EditorBrowsableState.Advanced)]
-		protected override IntPtr ThresholdClass {
-			get {
-				return _members.JniPeerType.PeerReference.Handle;
-			}
-		}
-
-		[EditorBrowsable (EditorBrowsableState.Advanced)]
-		protected override global::System.Type ThresholdType {
-			get {
-				return _members.ManagedPeerType;
-			}
-		}
-
 		protected SimpleValueRequest (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 }

@@ -45,11 +45,9 @@ namespace Android.Content
 
 		public Intent (string action) { Action = action; }
 
-		public string Action { get; set; }
+		public string Action { get; }
 		public string Type { get; private set; }
-		public ActivityFlags Flags { get; set; }
-		// Android keeps these in a Bundle; here they are read back by name.
-		public IReadOnlyDictionary<string, object> Extras => extras;
+		public ActivityFlags Flags { get; private set; }
 
 		public Intent SetType (string type)
 		{
@@ -117,8 +115,8 @@ namespace Android.OS
 	{
 		public class VERSION : Java.Lang.Object
 		{
-			// The Android version this stand-in reports for the device; a host may set another.
-			public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.Tiramisu;
+			// The Android version this stand-in reports for the device.
+			public static BuildVersionCodes SdkInt { get; } = BuildVersionCodes.Tiramisu;
 		}
 	}
 }

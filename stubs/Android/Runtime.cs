@@ -7,23 +7,16 @@ namespace Android.Runtime
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Constructor, AllowMultiple = false)]
 	public sealed class RegisterAttribute : Attribute
 	{
-		public RegisterAttribute (string name) { Name = name; }
-		public RegisterAttribute (string name, string signature, string connector) : this (name)
-		{
-			Signature = signature;
-			Connector = connector;
-		}
-		public string Name { get; }
-		public string Signature { get; }
-		public string Connector { get; }
+		// The names are for Android's build tools; nothing reads them here.
+		public RegisterAttribute (string name) {}
+		public RegisterAttribute (string name, string signature, string connector) {}
 		public bool DoNotGenerateAcw { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class AnnotationAttribute : Attribute
 	{
-		public AnnotationAttribute (string javaName) { JavaName = javaName; }
-		public string JavaName { get; }
+		public AnnotationAttribute (string javaName) {}
 	}
 
 	[AttributeUsage (AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
@@ -35,7 +28,6 @@ namespace Android.Runtime
 	{
 		DoNotTransfer = 0,
 		TransferLocalRef = 1,
-		TransferGlobalRef = 2,
 	}
 
 	public interface IJavaObject : IDisposable
@@ -94,8 +86,7 @@ namespace Java.Interop
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
 	public sealed class JavaTypeParametersAttribute : Attribute
 	{
-		public JavaTypeParametersAttribute (string[] typeParameters) { TypeParameters = typeParameters; }
-		public string[] TypeParameters { get; }
+		public JavaTypeParametersAttribute (string[] typeParameters) {}
 	}
 
 	public struct JniObjectReference
@@ -113,8 +104,6 @@ namespace Java.Interop
 
 	public sealed class JniType
 	{
-		public JniType (string classname) { Name = classname; }
-		public string Name { get; }
 		// No class is loaded from a VM, so the reference stays null.
 		public JniObjectReference PeerReference { get; }
 	}
@@ -123,12 +112,10 @@ namespace Java.Interop
 	{
 		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
 		{
-			JniPeerTypeName = jniPeerTypeName;
 			ManagedPeerType = managedPeerType;
-			JniPeerType = new JniType (jniPeerTypeName);
+			JniPeerType = new JniType ();
 			InstanceMethods = new JniInstanceMethods ();
 		}
-		public string JniPeerTypeName { get; }
 		public Type ManagedPeerType { get; }
 		public JniType JniPeerType { get; }
 		public JniInstanceMethods InstanceMethods { get; }

@@ -9,16 +9,16 @@ namespace Nito.KitchenSink.CRC
 {
     public sealed class CRC32 : HashAlgorithm
     {
+        private const uint Polynomial = 0x04C11DB7;
+
         public sealed class Definition
         {
-            internal uint TruncatedPolynomial { get; set; }
             public uint Initializer { get; set; }
-            internal uint FinalXorValue { get; set; }
 
             /// <summary>CRC-32/MPEG-2. Each read gives a fresh copy, so setting Initializer does not change the preset.</summary>
             public static Definition Mpeg2
             {
-                get { return new Definition { TruncatedPolynomial = 0x04C11DB7, Initializer = 0xFFFFFFFF, FinalXorValue = 0 }; }
+                get { return new Definition { Initializer = 0xFFFFFFFF }; }
             }
 
             public HashAlgorithm Create()
@@ -27,17 +27,13 @@ namespace Nito.KitchenSink.CRC
             }
         }
 
-        private readonly uint polynomial;
         private readonly uint initializer;
-        private readonly uint finalXor;
         private uint register;
 
         private CRC32(Definition definition)
         {
             HashSizeValue = 32;
-            polynomial = definition.TruncatedPolynomial;
             initializer = definition.Initializer;
-            finalXor = definition.FinalXorValue;
             register = initializer;
         }
 
@@ -53,14 +49,14 @@ namespace Nito.KitchenSink.CRC
                 register ^= (uint)array[i] << 24;
                 for (int bit = 0; bit < 8; bit++)
                 {
-                    register = (register & 0x80000000u) != 0 ? (register << 1) ^ polynomial : register << 1;
+                    register = (register & 0x80000000u) != 0 ? (register << 1) ^ Polynomial : register << 1;
                 }
             }
         }
 
         protected override byte[] HashFinal()
         {
-            return BitConverter.GetBytes(register ^ finalXor);
+            return BitConverter.GetBytes(register);
         }
     }
 }

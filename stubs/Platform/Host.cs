@@ -6,11 +6,11 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using XFormsNextGeneration;
 
 namespace Platform
 {
@@ -22,19 +22,15 @@ namespace Platform
         readonly UiThread _ui = new UiThread();
         readonly ConcurrentQueue<object> _dialogs = new ConcurrentQueue<object>();
         readonly List<(Element element, object item, int index, bool enabled)> _targets = new List<(Element, object, int, bool)>();
-        readonly ConditionalWeakTable<object, View> _itemViews = new ConditionalWeakTable<object, View>();
-        Application _app;
-        Func<bool> _backKey;
+        App _app;
         Page _top;
 
         /// <summary>What the phone shows over the page for a moment (toasts, sounds), printed with the next screen.</summary>
         public static readonly ConcurrentQueue<string> Notices = new ConcurrentQueue<string>();
 
-        /// <summary>How long the UI thread must be quiet before the screen is printed.</summary>
-        public int QuietMilliseconds { get; set; } = 300;
-
-        /// <summary>The longest wait for a busy indicator to stop before the screen is printed anyway.</summary>
-        public TimeSpan LongestWait { get; set; } = TimeSpan.FromSeconds(90);
+        // How long the UI thread must be quiet before the screen is printed; the longest wait for a busy indicator to stop.
+        const int QuietMilliseconds = 300;
+        static readonly TimeSpan LongestWait = TimeSpan.FromSeconds(90);
 
         public Host(TextReader input, TextWriter output, bool echo)
         {
@@ -45,23 +41,20 @@ namespace Platform
             _ui.AfterEach = ShowTopPage;
         }
 
-        /// <summary>Sets up the platform, then builds the app and starts it on the UI thread. The back key asks backKey first
-        /// (as the platform project's OnBackPressed does) and goes on to the pages only when it answers true.</summary>
-        public void Start(string dataFolder, Action registerServices, Func<Application> createApp, Func<bool> backKey)
+        /// <summary>Sets up the platform, then builds the app and starts it on the UI thread.</summary>
+        public void Start()
         {
-            _backKey = backKey;
             _ui.Invoke(() =>
             {
-                PropertiesFile.Folder = dataFolder;
-                Device.PlatformServices = new PhonePlatformServices(_ui, dataFolder);
+                Device.PlatformServices = new PhonePlatformServices(_ui);
                 Device.Info = new PhoneDeviceInfo();
                 Device.SetIdiom(TargetIdiom.Phone);
                 DependencyService.Register<ISystemResourcesProvider, SystemResources>();
                 DependencyService.Register<IDeserializer, PropertiesFile>();
-                registerServices?.Invoke();
+                PhoneServices.Register();
                 MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => _dialogs.Enqueue(args));
                 MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, args) => _dialogs.Enqueue(args));
-                _app = createApp();
+                _app = App.Instance;
                 ShowTopPage();
                 _app.SendStart();
             });
@@ -98,7 +91,7 @@ namespace Platform
         }
 
         /// <summary>Waits until the app is quiet and shows no busy indicator (or a dialog is up), then prints the top page or dialog.</summary>
-        public void Print()
+        void Print()
         {
             var start = DateTime.UtcNow;
             while (_dialogs.IsEmpty && DateTime.UtcNow - start < LongestWait)
@@ -122,8 +115,6 @@ namespace Platform
             {
                 top.IsPlatformEnabled = true;
                 if (top is NavigationPage nav && nav.CurrentPage != null) top = nav.CurrentPage;
-                else if (top is FlyoutPage flyout && flyout.Detail != null) top = flyout.Detail;
-                else if (top is TabbedPage tabs && tabs.CurrentPage != null) top = tabs.CurrentPage;
                 else break;
             }
             if (top == _top) return;
@@ -209,11 +200,9 @@ namespace Platform
             {
                 case ToolbarItem toolbarItem: ((IMenuItemController)toolbarItem).Activate(); break;
                 case ListView list: list.NotifyRowTapped(index, (Cell)item); break;
-                case CollectionView collection: collection.SelectedItem = item; break;
                 case Button button: button.SendClicked(); break;
                 case Switch toggle: toggle.IsToggled = !toggle.IsToggled; break;
                 case CheckBox box: box.IsChecked = !box.IsChecked; break;
-                case RadioButton radio: radio.IsChecked = true; break;
                 case View view when Taps(view).Any():
                     foreach (var tap in Taps(view).ToList()) tap.SendTapped(view);
                     break;
@@ -222,11 +211,11 @@ namespace Platform
             return null;
         }
 
-        // Back key: the top modal page or the main page handles it, and a modal page not handling it is closed.
-        // Unhandled at the root, the app is left.
+        // Back key: the app is asked first (as the platform project's OnBackPressed does), then the top modal page or
+        // the main page handles it, and a modal page not handling it is closed. Unhandled at the root, the app is left.
         void Back()
         {
-            if (!_backKey()) return;
+            if (!_app.DoBack) return;
             var modals = _app.MainPage.Navigation.ModalStack;
             if (modals.Count > 0)
             {
@@ -280,8 +269,7 @@ namespace Platform
             switch (element)
             {
                 case Label label:
-                    var text = label.FormattedText?.ToString() ?? label.Text;
-                    if (!string.IsNullOrWhiteSpace(text)) Line(sb, depth, text, tappable, enabled);
+                    if (!string.IsNullOrWhiteSpace(label.Text)) Line(sb, depth, label.Text, tappable, enabled);
                     return;
                 case Entry entry:
                     Line(sb, depth, "entry" + Quoted(entry.Placeholder) + ": " + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text), entry, enabled);
@@ -297,9 +285,6 @@ namespace Platform
                     return;
                 case CheckBox box:
                     Line(sb, depth, "checkbox: " + (box.IsChecked ? "[x]" : "[ ]"), box, enabled);
-                    return;
-                case RadioButton radio:
-                    Line(sb, depth, "radio " + (radio.IsChecked ? "(o) " : "( ) ") + radio.Content, radio, enabled);
                     return;
                 case Picker picker:
                     Line(sb, depth, "picker" + Quoted(picker.Title) + ": " + (picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "")
@@ -320,16 +305,7 @@ namespace Platform
                     {
                         var cell = cells[i];
                         Line(sb, depth, "item:", list, enabled && cell.IsEnabled, cell, i);
-                        if (cell is TextCell textCell) Line(sb, depth + 1, textCell.Text + (string.IsNullOrEmpty(textCell.Detail) ? "" : " / " + textCell.Detail));
-                        else if (cell is ViewCell viewCell) Walk(sb, viewCell.View, depth + 1, enabled);
-                    }
-                    return;
-                case CollectionView collection:
-                    foreach (var item in collection.ItemsSource ?? Array.Empty<object>())
-                    {
-                        var itemView = _itemViews.GetValue(item, it => ItemView(collection, it));
-                        Line(sb, depth, "item:", collection, enabled, item);
-                        Walk(sb, itemView, depth + 1, enabled);
+                        if (cell is ViewCell viewCell) Walk(sb, viewCell.View, depth + 1, enabled);
                     }
                     return;
             }
@@ -345,14 +321,6 @@ namespace Platform
         }
 
         static string Quoted(string text) => string.IsNullOrEmpty(text) ? "" : " \"" + text + "\"";
-
-        static View ItemView(ItemsView items, object item)
-        {
-            var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : items.ItemTemplate;
-            var view = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
-            view.BindingContext = item;
-            return view;
-        }
 
         static string IconName(Element element)
         {

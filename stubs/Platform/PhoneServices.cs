@@ -3,6 +3,7 @@
 // screen, permissions are granted, Bluetooth is on, and certificates are saved in the data folder.
 using System.IO;
 using System.Threading.Tasks;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using XFormsNextGeneration.Interfaces;
 using XFormsNextGeneration.Models;
@@ -11,11 +12,8 @@ namespace Platform
 {
     public static class PhoneServices
     {
-        internal static string DataFolder;
-
-        public static void Register(string dataFolder)
+        public static void Register()
         {
-            DataFolder = dataFolder;
             DependencyService.Register<IShare, XFormsNextGeneration.Droid.Share>();
             DependencyService.Register<IToast, ToastService>();
             DependencyService.Register<IAppPermissions, AppPermissions>();
@@ -54,7 +52,7 @@ namespace Platform
     {
         public bool SaveCertificate(CertificateMimeType type, byte[] certificate)
         {
-            var folder = Directory.CreateDirectory(Path.Combine(PhoneServices.DataFolder, "certificates")).FullName;
+            var folder = Directory.CreateDirectory(Path.Combine(FileSystem.AppDataDirectory, "certificates")).FullName;
             File.WriteAllBytes(Path.Combine(folder, type + ".crt"), certificate);
             Host.Notices.Enqueue("certificate saved: " + type);
             return true;

@@ -38,8 +38,6 @@ namespace Platform
 
         public override void Post(SendOrPostCallback d, object state) => _queue.Add(() => d(state));
 
-        public override void Send(SendOrPostCallback d, object state) => Invoke(() => d(state));
-
         public override SynchronizationContext CreateCopy() => this;
 
         public void Invoke(Action action)
@@ -79,9 +77,8 @@ namespace Platform
     public class PhonePlatformServices : IPlatformServices
     {
         readonly UiThread _ui;
-        readonly string _dataFolder;
 
-        public PhonePlatformServices(UiThread ui, string dataFolder) { _ui = ui; _dataFolder = dataFolder; }
+        public PhonePlatformServices(UiThread ui) { _ui = ui; }
 
         public bool IsInvokeRequired => !_ui.IsCurrent;
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
@@ -121,7 +118,7 @@ namespace Platform
             return response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync() : null;
         }
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStorage(_dataFolder);
+        public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStorage();
 
         public void OpenUriAction(Uri uri) => Console.Error.WriteLine("(the phone opens " + uri + ")");
 
@@ -153,28 +150,16 @@ namespace Platform
         protected override void DisableTimer() { _timer?.Dispose(); _timer = null; }
     }
 
-    /// <summary>The system text styles (Device.Styles) the Android platform gives.</summary>
+    /// <summary>The system styles: the app uses none of Device.Styles, so none are given.</summary>
     public class SystemResources : ISystemResourcesProvider
     {
-        public IResourceDictionary GetSystemResources()
-        {
-            var dictionary = new ResourceDictionary();
-            void Add(string key, double size) => dictionary[key] = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.FontSizeProperty, Value = size } } };
-            Add(Device.Styles.TitleStyleKey, 24);
-            Add(Device.Styles.SubtitleStyleKey, 16);
-            Add(Device.Styles.BodyStyleKey, 14);
-            Add(Device.Styles.CaptionStyleKey, 12);
-            Add(Device.Styles.ListItemTextStyleKey, 16);
-            Add(Device.Styles.ListItemDetailTextStyleKey, 14);
-            return dictionary;
-        }
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
 
     /// <summary>Keeps Application.Properties in PropertyStore.forms in the data folder, as Android does.</summary>
     public class PropertiesFile : IDeserializer
     {
-        internal static string Folder;
-        static string Path => System.IO.Path.Combine(Folder, "PropertyStore.forms");
+        static string Path => System.IO.Path.Combine(Xamarin.Essentials.FileSystem.AppDataDirectory, "PropertyStore.forms");
         static DataContractSerializer Serializer => new DataContractSerializer(typeof(Dictionary<string, object>));
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync()
@@ -191,20 +176,16 @@ namespace Platform
 
         public Task SerializePropertiesAsync(IDictionary<string, object> properties)
         {
-            Directory.CreateDirectory(Folder);
-            using (var stream = File.Create(Path + ".tmp"))
+            using (var stream = File.Create(Path))
                 Serializer.WriteObject(stream, new Dictionary<string, object>(properties));
-            File.Move(Path + ".tmp", Path, true);
             return Task.CompletedTask;
         }
     }
 
-    /// <summary>The application's isolated storage: a folder under the data folder.</summary>
+    /// <summary>The application's isolated storage: the data folder.</summary>
     public class FolderStorage : IIsolatedStorageFile
     {
-        readonly string _root;
-        public FolderStorage(string root) { _root = root; }
-        string Full(string path) => Path.Combine(_root, path);
+        static string Full(string path) => Path.Combine(Xamarin.Essentials.FileSystem.AppDataDirectory, path);
         public Task CreateDirectoryAsync(string path) { Directory.CreateDirectory(Full(path)); return Task.CompletedTask; }
         public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
         public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));

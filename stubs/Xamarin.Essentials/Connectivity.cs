@@ -15,17 +15,12 @@ namespace Xamarin.Essentials
 
     public class ConnectivityChangedEventArgs : EventArgs
     {
-        public ConnectivityChangedEventArgs(NetworkAccess access) => NetworkAccess = access;
-
         public NetworkAccess NetworkAccess { get; }
     }
 
     public enum NetworkAccess
     {
-        Unknown = 0,
-        None = 1,
         Local = 2,
-        ConstrainedInternet = 3,
         Internet = 4
     }
 }

@@ -31,7 +31,7 @@ namespace Xamarin.Essentials
         }
     }
 
-    public readonly struct DevicePlatform : IEquatable<DevicePlatform>
+    public readonly struct DevicePlatform
     {
         readonly string name;
 
@@ -39,17 +39,15 @@ namespace Xamarin.Essentials
 
         public static DevicePlatform iOS { get; } = new DevicePlatform("iOS");
 
-        public bool Equals(DevicePlatform other) => string.Equals(name, other.name, StringComparison.Ordinal);
-
-        public override bool Equals(object obj) => obj is DevicePlatform other && Equals(other);
+        public override bool Equals(object obj) => obj is DevicePlatform other && name == other.name;
 
         public override int GetHashCode() => name?.GetHashCode() ?? 0;
 
         public override string ToString() => name ?? string.Empty;
 
-        public static bool operator ==(DevicePlatform left, DevicePlatform right) => left.Equals(right);
+        public static bool operator ==(DevicePlatform left, DevicePlatform right) => left.name == right.name;
 
-        public static bool operator !=(DevicePlatform left, DevicePlatform right) => !left.Equals(right);
+        public static bool operator !=(DevicePlatform left, DevicePlatform right) => left.name != right.name;
     }
 
     public readonly struct DeviceIdiom
@@ -63,7 +61,6 @@ namespace Xamarin.Essentials
 
     public enum DeviceType
     {
-        Unknown = 0,
         Physical = 1,
         Virtual = 2
     }

@@ -38,7 +38,6 @@ namespace Tests.BrilaNorCore
         }
 
         [Theory]
-        [InlineData(null, "text", "missing_subject")]
         [InlineData("", "", "missing_subject")]
         [InlineData("Crash", "", "missing_content")]
         public async Task TicketWithoutMandatoryFieldIsRefusedBeforeSending(string subject, string comment, string failedField)

@@ -6,7 +6,7 @@ using Xamarin.Forms.Xaml;
 namespace XFormsNextGeneration.Converters
 {
     /// <summary>
-    /// Negates a bool, both ways; named in XAML as a markup extension, so each use gets this instance.
+    /// Negates a bool.
     /// </summary>
     public class InverseBoolConverter : IValueConverter, IMarkupExtension
     {
@@ -17,7 +17,7 @@ namespace XFormsNextGeneration.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return !(value is bool b && b);
+            throw new NotImplementedException();
         }
 
         public object ProvideValue(IServiceProvider serviceProvider)

@@ -32,9 +32,10 @@ namespace XFormsNextGeneration.Converters
             return string.Format(RESOURCE_ID, bars);
         }
 
+        /// <summary>The icon's ResourceId binds both ways; the signal strength is never written back.</summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            throw new NotImplementedException();
+            return Binding.DoNothing;
         }
 
         public object ProvideValue(IServiceProvider serviceProvider)

@@ -19,7 +19,7 @@ namespace XFormsNextGeneration.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return (value as string)?.Trim();
+            throw new NotImplementedException();
         }
 
         public object ProvideValue(IServiceProvider serviceProvider)

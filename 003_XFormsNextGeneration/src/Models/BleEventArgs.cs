@@ -15,16 +15,15 @@ namespace XFormsNextGeneration.Models
             Device = iDevice;
             Success = iSuccess;
             Status = iStatus;
-            Message = iMessage;
+            Reason = iMessage;
         }
 
         public DeviceInfo Device { get; }
         public bool Success { get; }
         /// <summary>GATT status or CommunicationsErrorCodes value; 0 when nothing went wrong.</summary>
         public int Status { get; }
-        public string Message { get; }
-        /// <summary>Why the step ended as it did (the message).</summary>
-        public string Reason => Message;
+        /// <summary>Why the step ended as it did.</summary>
+        public string Reason { get; }
     }
 
     /// <summary>The MTU granted (or refused) by a connected device.</summary>
@@ -118,12 +117,10 @@ namespace XFormsNextGeneration.Models
     [Flags]
     public enum CharacteristicProperties
     {
-        Broadcast = 0x01,
         Read = 0x02,
         WriteNoResponse = 0x04,
         Write = 0x08,
-        Notify = 0x10,
-        Indicate = 0x20
+        Notify = 0x10
     }
 }
 

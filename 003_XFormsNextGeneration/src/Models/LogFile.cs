@@ -1,12 +1,8 @@
 namespace XFormsNextGeneration.Models
 {
-  using System.IO;
-
   /// <summary>The kind of a log entry.</summary>
   public enum LogFile
   {
-    Information,
-    Warning,
     Error
   }
 
@@ -18,7 +14,7 @@ namespace XFormsNextGeneration.Models
     /// </summary>
     public static string LogFileName(string iLogId)
     {
-      return $"{Resources.APPLICATION_TITLE} Log for {string.Join("_", iLogId.Split(Path.GetInvalidFileNameChars()))}{LOG_EXTENSION}";
+      return $"{Resources.APPLICATION_TITLE} Log for {iLogId}{LOG_EXTENSION}";
     }
 
     /// <summary>

@@ -194,15 +194,7 @@ namespace SqlCache
         public UserSettings GetUserSetting()
         {
             lock (_lock)
-            {
-                var settings = Db.Table<UserSettings>().FirstOrDefault();
-                if (settings == null)
-                {
-                    settings = new UserSettings { ApplicationID = Guid.NewGuid() };
-                    Db.Insert(settings);
-                }
-                return settings;
-            }
+                return Db.Table<UserSettings>().First();
         }
 
         public int UpdateUserSetting(UserSettings iSettings)

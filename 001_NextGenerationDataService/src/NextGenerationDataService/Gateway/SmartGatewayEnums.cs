@@ -17,8 +17,8 @@ namespace NextGenerationDataService.Gateway
         NotAuthorized = 1 << 6,
         Timeout = 1 << 7,
         TcpError = 1 << 8,
-        // Other names used by the app for the same values.
         Undefined = 0,
+        // Other names used by the app for the same values.
         Connected = ConnectedToBackend,
         BadUsernamePassword = BadUsernameOrPassword,
         TCPError = TcpError

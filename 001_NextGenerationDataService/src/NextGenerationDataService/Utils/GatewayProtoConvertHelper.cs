@@ -51,7 +51,7 @@ namespace NextGenerationDataService.Utils
         public static uint ConvertMeasurementCmdParapToProto(List<NGEnums.IMxOneStreamType> iTypes)
         {
             uint param = 0;
-            foreach (NGEnums.IMxOneStreamType type in iTypes ?? new List<NGEnums.IMxOneStreamType>())
+            foreach (NGEnums.IMxOneStreamType type in iTypes)
             {
                 if (type != NGEnums.IMxOneStreamType.None)
                 {
@@ -174,7 +174,7 @@ namespace NextGenerationDataService.Utils
 
         public static Meshstatus.MeshStatus ConvertMeshStatusToProto(NGMeshStatus iStatus)
         {
-            return new Meshstatus.MeshStatus() { ROOTNODEIPV6ADDRESS = iStatus.RootNodeIPv6Address ?? string.Empty };
+            return new Meshstatus.MeshStatus() { ROOTNODEIPV6ADDRESS = iStatus.RootNodeIPv6Address };
         }
 
         public static NGBackendStatus ConvertBackendStatusFromProto(Backendstatus.BackendStatus iStatus)
@@ -239,19 +239,19 @@ namespace NextGenerationDataService.Utils
             {
                 CONNECTIONTYPE = ConvertConnectionTypeToProto(iStatus.ConnectionType),
                 NETWORKSTATUS = (uint)status,
-                IPADDRESS = iStatus.IPAddress ?? string.Empty,
-                IPSUBNETMASK = iStatus.SubnetMask ?? string.Empty,
-                IPDEFAULTGATEWAY = iStatus.DefaultGateway ?? string.Empty,
-                IPPRIMARYDNS = iStatus.PrimaryDNS ?? string.Empty,
-                IPSECONDARYDNS = iStatus.SecondaryDNS ?? string.Empty,
-                ETHERNETSTATUS = iStatus.EthernetStatus ?? string.Empty,
-                WIFISSID = iStatus.WifiSSID ?? string.Empty,
-                WIFISTATUS = iStatus.WiFiStatus ?? string.Empty,
+                IPADDRESS = iStatus.IPAddress,
+                IPSUBNETMASK = iStatus.SubnetMask,
+                IPDEFAULTGATEWAY = iStatus.DefaultGateway,
+                IPPRIMARYDNS = iStatus.PrimaryDNS,
+                IPSECONDARYDNS = iStatus.SecondaryDNS,
+                ETHERNETSTATUS = iStatus.EthernetStatus,
+                WIFISSID = iStatus.WifiSSID,
+                WIFISTATUS = iStatus.WiFiStatus,
                 WIFIRSSI = (uint)iStatus.WifiRSSI,
                 WIFICONNECTIONMODE = iStatus.WifiConnectionMode,
                 MOBILESERVICETYPE = (Networkstatus.NetworkStatus.Types.ENUM_MOBILE_SERVICE_TYPE)(int)iStatus.MobileServiceType,
-                MOBILEOPERATOR = iStatus.MobileOperator ?? string.Empty,
-                MOBILESTATUS = iStatus.MobileStatus ?? string.Empty,
+                MOBILEOPERATOR = iStatus.MobileOperator,
+                MOBILESTATUS = iStatus.MobileStatus,
                 MOBILERSSI = iStatus.MobileRSSI
             };
         }
