@@ -177,8 +177,9 @@ namespace Platform
                 Back();
                 return null;
             }
+            if (parts[0] == "camera") return Camera(line.Substring(parts[0].Length).Trim());
             if (parts.Length < 2 || !int.TryParse(parts[1], out var n) || n < 1 || n > _targets.Count)
-                return "commands: tap N | type N TEXT | pick N I | back";
+                return "commands: tap N | type N TEXT | pick N I | back | camera FILE";
             var (element, item, index, enabled) = _targets[n - 1];
             if (!enabled) return "[" + n + "] is disabled: nothing happens";
             switch (parts[0])
@@ -226,6 +227,18 @@ namespace Platform
                 _output.WriteLine("(back leaves the app)");
             }
         }
+
+        // The phone's camera: the image file is the frame the camera sees, handed to the code scanner the app opened.
+        string Camera(string file)
+        {
+            var scanner = Descendants(_top).OfType<ZXing.Net.Mobile.Forms.ZXingScannerView>().FirstOrDefault(v => v.IsVisible && v.IsScanning);
+            if (scanner == null) return "no camera is open";
+            if (!File.Exists(file)) return "no image file " + file;
+            return scanner.AnalyzeImageFile(file) == null ? "the camera sees no code" : null;
+        }
+
+        static IEnumerable<Element> Descendants(Element element) =>
+            element == null ? Enumerable.Empty<Element>() : ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         static IEnumerable<TapGestureRecognizer> Taps(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>();
 

@@ -20,6 +20,7 @@ namespace Platform
             DependencyService.Register<IBluetoothStateListener, BluetoothStateListener>();
             DependencyService.Register<IPlatformSoundPlayer, SoundPlayer>();
             DependencyService.Register<ICertificates, Certificates>();
+            DependencyService.Register<INordicBleAdaptor, Ble.Radio>();
         }
     }
 
