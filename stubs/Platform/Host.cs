@@ -73,12 +73,21 @@ namespace Platform
                 if (_echo) _output.WriteLine(line);
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
-                string error = _dialogs.TryPeek(out var dialog) ? Answer(dialog, line) : OnUi(() => Command(line));
+                string error = null;
+                if (line.StartsWith("wait ") && double.TryParse(line.Substring(5), out var seconds)) Wait(TimeSpan.FromSeconds(seconds));
+                else error = _dialogs.TryPeek(out var dialog) ? Answer(dialog, line) : OnUi(() => Command(line));
                 if (error != null) _output.WriteLine("?? " + error);
                 Print();
             }
             _output.WriteLine();
             _output.Flush();
+        }
+
+        // Time passes while a person looks at the screen: until a dialog comes up, at the longest the given time.
+        void Wait(TimeSpan time)
+        {
+            var end = DateTime.UtcNow + time;
+            while (_dialogs.IsEmpty && DateTime.UtcNow < end) Thread.Sleep(50);
         }
 
         // On a phone an exception the app leaves unhandled ends it; here it is shown and the session goes on.
@@ -177,8 +186,13 @@ namespace Platform
                 Back();
                 return null;
             }
+            if (parts[0] == "network" && parts.Length == 2 && (parts[1] == "on" || parts[1] == "off"))
+            {
+                Xamarin.Essentials.Connectivity.SetNetworkAccess(parts[1] == "on" ? Xamarin.Essentials.NetworkAccess.Internet : Xamarin.Essentials.NetworkAccess.None);
+                return null;
+            }
             if (parts.Length < 2 || !int.TryParse(parts[1], out var n) || n < 1 || n > _targets.Count)
-                return "commands: tap N | type N TEXT | pick N I | back";
+                return "commands: tap N | type N TEXT | pick N I | back | network on|off | wait SECONDS";
             var (element, item, index, enabled) = _targets[n - 1];
             if (!enabled) return "[" + n + "] is disabled: nothing happens";
             switch (parts[0])

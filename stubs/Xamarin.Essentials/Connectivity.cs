@@ -1,25 +1,35 @@
 // A stand-in for the phone's Xamarin.Essentials services, written for this project.
-// The network is reported as reachable (Internet); this machine's connection is not watched.
+// The phone is on the network (Internet) until the platform takes it off (SetNetworkAccess, the host's
+// `network off`); each change raises ConnectivityChanged, as the phone's network broadcast does.
 using System;
 
 namespace Xamarin.Essentials
 {
     public static class Connectivity
     {
-        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+        public static NetworkAccess NetworkAccess { get; private set; } = NetworkAccess.Internet;
 
-#pragma warning disable CS0067 // never raised: the reported access does not change
         public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
-#pragma warning restore CS0067
+
+        /// <summary>The platform's side: the phone leaves or joins the network.</summary>
+        public static void SetNetworkAccess(NetworkAccess access)
+        {
+            if (access == NetworkAccess) return;
+            NetworkAccess = access;
+            ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(access));
+        }
     }
 
     public class ConnectivityChangedEventArgs : EventArgs
     {
+        public ConnectivityChangedEventArgs(NetworkAccess access) { NetworkAccess = access; }
+
         public NetworkAccess NetworkAccess { get; }
     }
 
     public enum NetworkAccess
     {
+        None = 1,
         Local = 2,
         Internet = 4
     }

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Resources;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -77,6 +79,48 @@ namespace Tests.Platform
         public string Tap(string text, string anchor = null) => Do("tap " + Number(text, anchor));
 
         public string Type(string entry, string text) => Do("type " + Number(entry) + " " + text);
+
+        /// <summary>Adds a broker without TLS on this machine on the settings screens (no admin password asked) and comes back to the settings.</summary>
+        public void AddBroker(string name, int port)
+        {
+            Tap(R("ENTER_SYSTEM_SETTINGS"));
+            if (Screen.Contains(R("ENTER_ADMIN_PASSWORD"))) Do(R("NO"));
+            Tap("button: " + R("SETTINGS_NETWORK"));
+            Tap("button: " + R("ADD"));
+            Type("entry \"" + R("ENDPOINT_FRIENDLY_NAME") + "\"", name);
+            Type("entry \"" + R("ENDPOINT_SERVER_URL") + "\"", "127.0.0.1");
+            Type("entry \"" + R("MONITOR_PORT") + "\"", port.ToString());
+            Tap("switch: on");
+            Tap("button: " + R("ADD"));
+        }
+
+        /// <summary>Types the user name and password on the login page and taps Log In; the session notice is acknowledged.</summary>
+        public string LogIn(string user, string password)
+        {
+            Type("entry \"" + R("EMAIL_PLACE_HOLDER") + "\"", user);
+            Type("entry \"" + R("PASSWORD_PLACE_HOLDER") + "\"", password);
+            Tap("button: " + R("LOGIN_TEXT"));
+            return Screen.Contains(R("SESSION_EXPIRATION_INFO")) ? Do(R("OK")) : Screen;
+        }
+
+        /// <summary>On a new data folder: adds the backend stand-in as the broker and logs in to it.</summary>
+        public string LogIn(Backend backend, string user = "ann@example.com", string password = "ann-pass-1")
+        {
+            AddBroker("Local", backend.Port);
+            Do("back");
+            Tap("button: " + R("LOG_OUT"));
+            return LogIn(user, password);
+        }
+
+        /// <summary>A loopback port nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         public void Dispose()
         {

@@ -1,6 +1,4 @@
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
 using static Tests.Platform.Phone;
 
@@ -20,29 +18,6 @@ namespace Tests.Platform
             Assert.Contains("] " + LogIn, phone.Screen);
         }
 
-        // Adds a broker on the settings screens (no admin password asked) and comes back to the login page.
-        static void AddBroker(Phone phone, string name, int port)
-        {
-            phone.Tap(R("ENTER_SYSTEM_SETTINGS"));
-            if (phone.Screen.Contains(R("ENTER_ADMIN_PASSWORD"))) phone.Do(R("NO"));
-            phone.Tap("button: " + R("SETTINGS_NETWORK"));
-            phone.Tap("button: " + R("ADD"));
-            phone.Type("entry \"" + R("ENDPOINT_FRIENDLY_NAME") + "\"", name);
-            phone.Type("entry \"" + R("ENDPOINT_SERVER_URL") + "\"", "127.0.0.1");
-            phone.Type("entry \"" + R("MONITOR_PORT") + "\"", port.ToString());
-            phone.Tap("switch: on");
-            phone.Tap("button: " + R("ADD"));
-        }
-
-        static int ClosedPort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void LoginWithAnEmptyFieldOrNoBrokerReachableIsRefused()
         {
@@ -51,7 +26,7 @@ namespace Tests.Platform
             Assert.Contains(LogIn + " (disabled)", phone.Screen);
             Assert.Contains("is disabled", phone.Tap(LogIn));
 
-            AddBroker(phone, "Local", ClosedPort());
+            phone.AddBroker("Local", FreePort());
             phone.Do("back");
             phone.Tap("button: " + R("LOG_OUT"));
             phone.Type("entry \"" + R("EMAIL_PLACE_HOLDER") + "\"", "ann@example.com");
@@ -92,7 +67,7 @@ namespace Tests.Platform
             var data = NewDataFolder();
             using (var phone = new Phone(data))
             {
-                AddBroker(phone, "Local", 1883);
+                phone.AddBroker("Local", 1883);
                 phone.Tap("button: " + R("ADD"));
                 phone.Type("entry \"" + R("ENDPOINT_FRIENDLY_NAME") + "\"", "Lab");
                 phone.Type("entry \"" + R("ENDPOINT_SERVER_URL") + "\"", "lab.example");
