@@ -6,7 +6,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -178,7 +180,7 @@ namespace Platform
                 return null;
             }
             if (parts.Length < 2 || !int.TryParse(parts[1], out var n) || n < 1 || n > _targets.Count)
-                return "commands: tap N | type N TEXT | pick N I | back";
+                return "commands: tap N | type N TEXT | type N YYYY-MM-DD | pick N I | back";
             var (element, item, index, enabled) = _targets[n - 1];
             if (!enabled) return "[" + n + "] is disabled: nothing happens";
             switch (parts[0])
@@ -186,6 +188,9 @@ namespace Platform
                 case "tap": return Tap(element, item, index);
                 case "type" when element is InputView input:
                     input.Text = parts.Length > 2 ? parts[2] : string.Empty;
+                    return null;
+                case "type" when element is DatePicker date && DateTime.TryParse(parts.Length > 2 ? parts[2] : "", out var day):
+                    date.Date = day;
                     return null;
                 case "pick" when element is Picker picker && parts.Length > 2 && int.TryParse(parts[2], out var i) && i >= 0 && i < picker.Items.Count:
                     picker.SelectedIndex = i;
@@ -239,7 +244,9 @@ namespace Platform
             if (page.Parent is NavigationPage && NavigationPage.GetHasNavigationBar(page))
             {
                 sb.Append("# ").Append(page.Title).Append('\n');
-                foreach (var toolbarItem in page.ToolbarItems) Line(sb, 0, toolbarItem.Text + " (toolbar)", toolbarItem, toolbarItem.IsEnabled);
+                foreach (var toolbarItem in page.ToolbarItems)
+                    Line(sb, 0, (string.IsNullOrEmpty(toolbarItem.Text) ? "icon: " + Path.GetFileNameWithoutExtension((toolbarItem.IconImageSource as FileImageSource)?.File) : toolbarItem.Text)
+                        + " (toolbar)", toolbarItem, toolbarItem.IsEnabled);
             }
             Walk(sb, page, 0, true);
             return sb.ToString();
@@ -291,7 +298,10 @@ namespace Platform
                         + "  (" + string.Join(", ", picker.Items.Select((s, i) => i + " " + s)) + ")", picker, enabled);
                     return;
                 case DatePicker date:
-                    Line(sb, depth, "date: " + date.Date.ToString(date.Format));
+                    Line(sb, depth, "date: " + date.Date.ToString(date.Format), date, enabled);
+                    return;
+                case WebView web:
+                    Web(sb, depth, web);
                     return;
                 case ProgressBar progress:
                     Line(sb, depth, "progress: " + Math.Round(progress.Progress * 100) + "%");
@@ -299,14 +309,18 @@ namespace Platform
                 case ActivityIndicator busy:
                     if (busy.IsRunning) Line(sb, depth, "(busy)");
                     return;
-                case ListView list:
-                    var cells = list.TemplatedItems;
-                    for (int i = 0; i < cells.Count; i++)
+                case ListView list when list.IsGroupingEnabled:
+                    // A group's header (not a row), then its rows; a row's index counts the headers before it, as the platform's list does.
+                    var groups = (ITemplatedItemsList<Cell>)list.TemplatedItems;
+                    for (int g = 0, index = 0; g < groups.Count; g++, index++)
                     {
-                        var cell = cells[i];
-                        Line(sb, depth, "item:", list, enabled && cell.IsEnabled, cell, i);
-                        if (cell is ViewCell viewCell) Walk(sb, viewCell.View, depth + 1, enabled);
+                        var group = groups.GetGroup(g);
+                        ShowCell(sb, group.HeaderContent, depth, enabled);
+                        for (int i = 0; i < group.Count; i++) Row(sb, list, group[i], ++index, depth, enabled);
                     }
+                    return;
+                case ListView list:
+                    for (int i = 0; i < list.TemplatedItems.Count; i++) Row(sb, list, list.TemplatedItems[i], i, depth, enabled);
                     return;
             }
             if (element is Image || element.GetType().GetProperty("ResourceId") != null)
@@ -318,6 +332,40 @@ namespace Platform
             IEnumerable<Element> children = ((IElementController)element).LogicalChildren;
             if (element is Grid) children = children.OrderBy(c => Grid.GetRow((BindableObject)c)).ThenBy(c => Grid.GetColumn((BindableObject)c));
             foreach (var child in children.ToList()) Walk(sb, child, depth, enabled);
+        }
+
+        void Row(StringBuilder sb, ListView list, Cell cell, int index, int depth, bool enabled)
+        {
+            Line(sb, depth, "item:", list, enabled && cell.IsEnabled, cell, index);
+            ShowCell(sb, cell, depth + 1, enabled);
+        }
+
+        void ShowCell(StringBuilder sb, Cell cell, int depth, bool enabled)
+        {
+            if (cell is ViewCell viewCell) Walk(sb, viewCell.View, depth, enabled);
+            else if (cell is TextCell textCell) Line(sb, depth, textCell.Text);
+        }
+
+        // A web view shows its page's address, or the HTML it was handed as text lines. CustomWebView's Uri names a page
+        // of the app's files, which the Android renderer loads from the app's assets (Assets/ beside the program);
+        // such a local page is shown as its text too.
+        void Web(StringBuilder sb, int depth, WebView web)
+        {
+            var url = (web.Source as UrlWebViewSource)?.Url;
+            var html = (web.Source as HtmlWebViewSource)?.Html;
+            if (web.Source == null && web is XFormsNextGeneration.CustomComponents.CustomWebView custom && !string.IsNullOrEmpty(custom.Uri))
+                url = new Uri(Path.Combine(AppContext.BaseDirectory, "Assets", custom.Uri)).AbsoluteUri;
+            if (url != null)
+            {
+                Line(sb, depth, "web: " + url);
+                var uri = new Uri(url);
+                if (uri.IsFile && uri.LocalPath.EndsWith(".html") && File.Exists(uri.LocalPath)) html = File.ReadAllText(uri.LocalPath);
+            }
+            if (html == null) return;
+            html = Regex.Replace(html, @"<(head|style|script)\b.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, @"<(br|/p|/div|/li|/tr|/h\d)\b[^>]*>", "\n", RegexOptions.IgnoreCase);
+            foreach (var text in WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", "")).Split('\n'))
+                if (!string.IsNullOrWhiteSpace(text)) Line(sb, depth + 1, Regex.Replace(text.Trim(), @"\s+", " "));
         }
 
         static string Quoted(string text) => string.IsNullOrEmpty(text) ? "" : " \"" + text + "\"";
