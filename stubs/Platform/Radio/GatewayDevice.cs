@@ -243,7 +243,7 @@ namespace Platform.Ble
                 _broker.ValidatingConnectionAsync += e =>
                 {
                     if (e.ClientId != OwnClientId && (e.UserName != UserName || e.Password != GatewayPasswordHash.HashPassword(PasswordBytes())))
-                        e.ReasonCode = MqttConnectReasonCode.BadUserNameOrPassword;
+                        e.ReasonCode = MqttConnectReasonCode.NotAuthorized;
                     return Task.CompletedTask;
                 };
                 _broker.ClientSubscribedTopicAsync += async e =>
