@@ -21,7 +21,8 @@ namespace Tests.Platform
 
         public string Screen { get; private set; }
 
-        public Phone(string dataFolder)
+        /// <summary>The devices in the air are those of stubs/Platform/devices.json, or of the given file.</summary>
+        public Phone(string dataFolder, string devices = null)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -32,6 +33,7 @@ namespace Tests.Platform
             };
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Platform.dll"));
             start.Environment["XFNG_DATA_DIR"] = dataFolder;
+            if (devices != null) start.Environment["XFNG_DEVICES"] = devices;
             _process = Process.Start(start);
             _process.ErrorDataReceived += (s, e) => { };
             _process.BeginErrorReadLine();
