@@ -8,6 +8,11 @@ namespace Platform
     {
         static void Main()
         {
+            // The app's Documents folder (SpecialFolder.MyDocuments: on the phone the app's own files, where 005
+            // queues support requests) is "Documents" under the data folder, which is fixed first.
+            var data = Xamarin.Essentials.FileSystem.AppDataDirectory;
+            Environment.SetEnvironmentVariable("XFNG_DATA_DIR", data);
+            Environment.SetEnvironmentVariable("HOME", data);
             var host = new Host(Console.In, Console.Out, Console.IsInputRedirected);
             host.Start();
             host.Run();

@@ -22,6 +22,7 @@ namespace XFormsNextGeneration.Models
         public const long BRAND_ID = 0;
         public const long TEAM_USER_ID = 0;
         private const string BASE_URL = "https://helpdesk.example/api/v2";
+        private const string KNOWLEDGE_BASE_URL = "https://knowledge.example/api/v2";
         private const string ZENDESK_AGENT_EMAIL_ADDRESS = "support-team@helpdesk.example";
         private const string ZENDESK_API_TOKEN = "YOUR_ZENDESK_API_TOKEN";
         private const string TEAM_ID = "EC Manager";
@@ -34,7 +35,9 @@ namespace XFormsNextGeneration.Models
 
         public static void InitialiseZendeskSupportService(NGUser iUser)
         {
-            ZendeskUrls.SetLinks(BASE_URL, BRAND_ID, TEAM_USER_ID, HELP_SECTION_ID, ZENDESK_AGENT_EMAIL_ADDRESS,
+            // XFNG_ZENDESK_URL, when set, is the one address of both the help desk API and its knowledge base.
+            string zendeskUrl = Environment.GetEnvironmentVariable("XFNG_ZENDESK_URL");
+            ZendeskUrls.SetLinks(zendeskUrl ?? BASE_URL, zendeskUrl ?? KNOWLEDGE_BASE_URL, BRAND_ID, TEAM_USER_ID, HELP_SECTION_ID, ZENDESK_AGENT_EMAIL_ADDRESS,
                 ZENDESK_API_TOKEN, TEAM_ID);
             UserService = new UserService(new User(iUser));
             HttpClient = new BrilaNorHttpClient(UserService);
@@ -42,6 +45,7 @@ namespace XFormsNextGeneration.Models
             Utils = new ZendeskUtils(HttpClient, UserService, logger);
             SupportService = new ZendeskSupportService(Utils, HttpClient, UserService);
             OutboxWorker = new ZendeskOutboxWorker(SupportService);
+            OutboxWorker.Init();
             TranslationProvider = new TranslationProvider();
         }
 

@@ -143,6 +143,7 @@ namespace XFormsNextGeneration.ViewModels
         private SupportViewItemList CreateSupportSection()
         {
             SupportViewItemList packets = new SupportViewItemList();
+            packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_PORTAL, Type = SupportItemType.OpenView });
             packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_OFFICES_TITLE , LinkUri = "https://www.support.example/group/support/locations" , Type = SupportItemType.OpenBrowser });
             packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_DISTRIBUTORS_TITLE , LinkUri = "https://www.support.example/group/support/find-a-distributor" , Type = SupportItemType.OpenBrowser });
             packets.Add(new SupportViewItem { ItemName = Resources.SUPPORT_REQUESTS_TITLE , LinkUri = "https://www.support.example/cm/tsg" , Type = SupportItemType.OpenBrowser });

@@ -32,12 +32,12 @@ namespace XFormsNextGeneration.ViewModels
 
         /// <summary>
         /// The submit view is pushed with a null argument; once it has been pushed, this page is
-        /// popped from the stack.
+        /// dropped from the stack.
         /// </summary>
         private async Task SubmitRequestAsync()
         {
             await _navigation.PushAsync(new ZendeskSubmitTicketView(null));
-            await _navigation.PopAsync();
+            DropPageFromStack(_navigation.NavigationStack.Count - 2);
         }
     }
 }

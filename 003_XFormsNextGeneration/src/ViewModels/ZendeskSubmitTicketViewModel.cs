@@ -235,7 +235,7 @@ namespace XFormsNextGeneration.ViewModels
             else
             {
                 // The failed field is reported to the user through the resource format string.
-                Globals.Logger?.Add($"Failed to submit Zendesk ticket [{lResponse.ResultingTicket.Ticket.Subject}] - Failed field: {lResponse.FailedField}");
+                Globals.Logger?.Add($"Failed to submit Zendesk ticket [{lTicketRequest.Subject}] - Failed field: {lResponse.FailedField}");
                 await Application.Current.MainPage.DisplayAlert(Resources.ERROR, string.Format(Resources.TICKET_SUBMIT_FAILED, lResponse.FailedField), Resources.CLOSE);
             }
 

@@ -146,16 +146,6 @@ namespace XFormsNextGeneration.ViewModels
                 {
                     (bool lRequest, List<ZendeskTicket> tickets) = await ZendeskSupport.Utils.GetTicketsForLoggedInUser();
 
-                    // An empty or null result is replaced by sample tickets, so the ticket list
-                    // shows whenever the lookup reports success.
-                    if (tickets == null || tickets.Count == 0)
-                    {
-                        // Mock
-                        tickets = MockTickets();
-                    }
-
-                    // With samples substituted, the no-ticket page appears only when lRequest is
-                    // false.
                     if (lRequest && tickets != null && tickets.Count > 0)
                     {
                         await _navigation.PushAsync(new ZendeskTicketsView(tickets));
@@ -176,23 +166,6 @@ namespace XFormsNextGeneration.ViewModels
                 IsBusy = false;
             }
         }
-
-        /// <summary>
-        /// Sample tickets dated one to four days before now, with a mix of statuses.
-        /// </summary>
-        List<ZendeskTicket> MockTickets()
-        {
-            List<ZendeskTicket> results = new List<ZendeskTicket>();
-
-            results.Add(new ZendeskTicket() { Id = 27909L, Subject = "[A-Team] TEST REQUEST - Please ignore ð", CreatedDate = DateTime.Now.AddDays(-1), Status = "new" });
-            results.Add(new ZendeskTicket() { Id = 5351L, Subject = "Access to Azure DevOps ð", CreatedDate = DateTime.Now.AddDays(-2), Status = "closed" });
-            results.Add(new ZendeskTicket() { Id = 1212123L, Subject = "Third test ticket", CreatedDate = DateTime.Now.AddDays(-3), Status = "response" });
-            results.Add(new ZendeskTicket() { Id = 1212124L, Subject = "Fourth test ticket", CreatedDate = DateTime.Now.AddDays(-4), Status = "new" });
-
-
-            return results;
-        }
-
 
         public string ZendeskUrl
         {

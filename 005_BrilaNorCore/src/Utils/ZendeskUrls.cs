@@ -54,9 +54,12 @@ namespace BrilaNor.Core.Utils
             return $"{BASE_URL}/requests/{ticketId}.json";
         }
 
-        public static void SetLinks(string iBaseUrl, long iBrandId, long iTeamId, long iHelpSectionId, string iAgentId, string iZenDeskApiToken, string iTeamName)
+        public static void SetLinks(string iBaseUrl, string iKnowledgeBaseUrl, long iBrandId, long iTeamId, long iHelpSectionId, string iAgentId, string iZenDeskApiToken, string iTeamName)
         {
-            BASE_URL = iBaseUrl;
+            BASE_URL = BaseUrl = iBaseUrl;
+            CreateRequestUrl = BASE_URL + "/requests.json";
+            SectionsUrl = $"{iKnowledgeBaseUrl}/help_center/{Locale}/categories/{iHelpSectionId}/sections.json";
+            KnowledgeBaseUrl = $"{iKnowledgeBaseUrl}/help_center/{Locale}/categories/{iHelpSectionId}/articles.json";
             BrandId = iBrandId;
             ATeamUserId = iTeamId;
             HelpSectionId = iHelpSectionId;
