@@ -158,6 +158,8 @@ namespace ZendeskStandIn
             var existing = Find(_requests, id);
             if (existing == null)
                 return Error(404, "RecordNotFound");
+            if ((string)existing["status"] == "closed")
+                return Error(422, "RecordInvalid", "Status: closed prevents ticket update");
             if (string.IsNullOrWhiteSpace((string)given["comment"]?["body"]))
                 return Error(422, "RecordInvalid", "Comment: cannot be blank");
             existing["updated_at"] = Now();

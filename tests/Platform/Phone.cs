@@ -21,7 +21,7 @@ namespace Tests.Platform
 
         public string Screen { get; private set; }
 
-        public Phone(string dataFolder)
+        public Phone(string dataFolder, params (string Name, string Value)[] environment)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -32,6 +32,7 @@ namespace Tests.Platform
             };
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Platform.dll"));
             start.Environment["XFNG_DATA_DIR"] = dataFolder;
+            foreach (var (name, value) in environment) start.Environment[name] = value;
             _process = Process.Start(start);
             _process.ErrorDataReceived += (s, e) => { };
             _process.BeginErrorReadLine();
