@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
 using BrilaNor.Core.Models;
@@ -98,11 +101,14 @@ namespace Tests.Platform
 
             phone.Tap("button: " + R("BACK_TO_SUPPORT"));
             phone.Tap("button: " + R("MY_REQUESTS"));
-            TapRow(phone, "[EC Manager] Relay offline");
-            Assert.Contains("The relay shows no link", phone.Screen);
-            var upload = Regex.Match(phone.Screen, @"http://127\.0\.0\.1:\d+/attachments/\w+/gateway\.png").Value;
+            var id = Regex.Match(phone.Screen, @"Relay offline\n.*\n\s+(\d+)\n").Groups[1].Value;
+            Assert.Matches(@"The relay shows no link\n(.*\n)*\s+gateway\.png\n", TapRow(phone, "[EC Manager] Relay offline"));
+
+            // The stand-in holds the photo as the comment's attachment.
             using var http = new HttpClient();
-            Assert.Equal(Photo, http.GetByteArrayAsync(upload).Result);
+            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("bob@example.com/token:test")));
+            var comments = JsonNode.Parse(http.GetStringAsync(desk.Setting.Item2 + "/tickets/" + id + "/comments.json").Result);
+            Assert.Equal(Photo, http.GetByteArrayAsync((string)comments["comments"][0]["attachments"][0]["content_url"]).Result);
         }
 
         [Fact]
