@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using BrilaNor.Core.Models;
 using BrilaNor.Core.Services.Zendesk;
 using Xunit;
@@ -85,7 +86,7 @@ namespace Tests.Platform
         }
 
         [Fact]
-        public void ARequestWithAPhotoIsSubmittedAndHeldWithItsUploadWhileAMissingFieldKeepsSendOff()
+        public async Task ARequestWithAPhotoIsSubmittedAndHeldWithItsUploadWhileAMissingFieldKeepsSendOff()
         {
             using var backend = new Backend();
             using var desk = new HelpDesk();
@@ -107,8 +108,8 @@ namespace Tests.Platform
             // The stand-in holds the photo as the comment's attachment.
             using var http = new HttpClient();
             http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("bob@example.com/token:test")));
-            var comments = JsonNode.Parse(http.GetStringAsync(desk.Setting.Item2 + "/tickets/" + id + "/comments.json").Result);
-            Assert.Equal(Photo, http.GetByteArrayAsync((string)comments["comments"][0]["attachments"][0]["content_url"]).Result);
+            var comments = JsonNode.Parse(await http.GetStringAsync(desk.Setting.Item2 + "/tickets/" + id + "/comments.json"));
+            Assert.Equal(Photo, await http.GetByteArrayAsync((string)comments["comments"][0]["attachments"][0]["content_url"]));
         }
 
         [Fact]
