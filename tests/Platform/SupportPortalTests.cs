@@ -27,6 +27,7 @@ namespace Tests.Platform
             phone.Tap(R("SUPPORT") + " (toolbar)");
             TapRow(phone, R("SUPPORT_PORTAL"));
             Assert.Contains(Portal, phone.Screen);
+            Assert.DoesNotContain(desk.Setting.Item2, phone.Screen);
             return phone;
         }
 

@@ -31,10 +31,10 @@ namespace XFormsNextGeneration.ViewModels
         private ZendeskSupportService _supportService;
 
         /// <summary>
-        /// Public field set from Debugger.IsAttached when the view model is built, so the URL shows
-        /// only when a debugger was attached then.
+        /// Set from Debugger.IsAttached when the view model is built, so the URL shows only when a
+        /// debugger was attached then.
         /// </summary>
-        public bool ShowUrl = Debugger.IsAttached;
+        public bool ShowUrl { get; } = Debugger.IsAttached;
 
         #endregion
 
