@@ -22,7 +22,7 @@ namespace Tests.Platform
         /// <summary>Logs in on a new data folder and opens Scan gateway.</summary>
         static Phone ScanGateways(Backend backend, string devices = null)
         {
-            var phone = new Phone(NewDataFolder(), devices);
+            var phone = devices == null ? new Phone(NewDataFolder()) : new Phone(NewDataFolder(), ("XFNG_DEVICES", devices));
             phone.LogIn(backend);
             TapAbove(phone, R("START_SCAN_GATEWAY"));
             return phone;

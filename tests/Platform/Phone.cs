@@ -21,8 +21,7 @@ namespace Tests.Platform
 
         public string Screen { get; private set; }
 
-        /// <summary>The devices in the air are those of stubs/Platform/devices.json, or of the given file.</summary>
-        public Phone(string dataFolder, string devices = null)
+        public Phone(string dataFolder, params (string Name, string Value)[] environment)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -33,7 +32,7 @@ namespace Tests.Platform
             };
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Platform.dll"));
             start.Environment["XFNG_DATA_DIR"] = dataFolder;
-            if (devices != null) start.Environment["XFNG_DEVICES"] = devices;
+            foreach (var (name, value) in environment) start.Environment[name] = value;
             _process = Process.Start(start);
             _process.ErrorDataReceived += (s, e) => { };
             _process.BeginErrorReadLine();
