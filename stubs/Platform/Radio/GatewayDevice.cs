@@ -1,8 +1,9 @@
 // A stand-in of a gateway in the air, written for this project: it advertises its state (virtual ID,
 // the "no configuration" flag), offers the Bluetooth tunnel service and carries the tunnel's bytes to
 // and from the MQTT broker it runs (MQTTnet.Server over TLS 1.2, a self-signed certificate made at run
-// time whose subject holds the MAC). Through the broker it takes the app's SETTIME, COMMISSION and
-// DECOMMISSION messages and answers with STATUS and CFG2RESULT, framed by 001's SerializingTools.
+// time whose subject holds the MAC). The gateway's own client of that broker takes the app's SETTIME,
+// COMMISSION and DECOMMISSION messages and answers with STATUS and CFG2RESULT, framed by 001's
+// SerializingTools; a new configuration ends the app's session, which then logs in with its password.
 using System;
 using System.Buffers;
 using System.Collections.Generic;
