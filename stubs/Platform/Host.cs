@@ -10,6 +10,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Plugin.NFC;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using XFormsNextGeneration;
@@ -194,8 +195,9 @@ namespace Platform
                 return null;
             }
             if (parts[0] == "camera") return Camera(line.Substring(parts[0].Length).Trim());
+            if (parts[0] == "nfc") return Nfc(parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : null);
             if (parts.Length < 2 || !int.TryParse(parts[1], out var n) || n < 1 || n > _targets.Count)
-                return "commands: tap N | type N TEXT | type N YYYY-MM-DD | pick N I | back | network on|off | wait SECONDS | camera FILE";
+                return "commands: tap N | type N TEXT | type N YYYY-MM-DD | pick N I | back | network on|off | wait SECONDS | camera FILE | nfc mac MAC|text TEXT|empty";
             var (element, item, index, enabled) = _targets[n - 1];
             if (!enabled) return "[" + n + "] is disabled: nothing happens";
             switch (parts[0])
@@ -254,6 +256,21 @@ namespace Platform
             if (scanner == null) return "no camera is open";
             if (!File.Exists(file)) return "no image file " + file;
             return scanner.AnalyzeImageFile(file) == null ? "the camera sees no code" : null;
+        }
+
+        // The phone's NFC reader: a tag comes into its field holding the <mac> record a sensor's tag holds, a text record, or no record.
+        static string Nfc(string kind, string text)
+        {
+            var records = kind switch
+            {
+                "mac" when text != null => new[] { new NFCNdefRecord { Message = "<mac>" + text + "</mac>" } },
+                "text" when text != null => new[] { new NFCNdefRecord { Message = text } },
+                "empty" => new NFCNdefRecord[0],
+                _ => null,
+            };
+            if (records == null) return "nfc mac MAC | nfc text TEXT | nfc empty";
+            var tag = new TagInfo(new byte[] { 0x04, 0x1E, 0xC0, 0x4E, 0x46, 0x43, 0x01 }, records);
+            return ((NFCImplementation)CrossNFC.Current).PresentTag(tag) ? null : "no app listens to NFC here";
         }
 
         static IEnumerable<Element> Descendants(Element element) =>

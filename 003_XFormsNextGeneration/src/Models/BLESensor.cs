@@ -222,6 +222,9 @@ namespace XFormsNextGeneration.Models
             }
             _requestedDisconnect = false;
             _modeHasChanged = false;
+            // Cleared on each connection so validation never checks against another sensor's
+            // configuration.
+            LastReadConfiguration = null;
             DebugAndLog($"iDeviceConnectionResultEvent InvocationList has {iDeviceConnectionResultEvent.GetInvocationList().Length} entries");
 
             _deviceConnectionResultEvent = iDeviceConnectionResultEvent;
@@ -874,9 +877,7 @@ namespace XFormsNextGeneration.Models
                 if (success)
                 {
                     DebugInformation = $"BLE packet #{_blePacket.CurrentPart + 1} received OK";
-                    // The index stops at the last packet rather than running past it. Because of
-                    // this, the completion test below sees index + 1 == total once the final
-                    // packet has been confirmed.
+                    // The index stops at the last packet rather than running past it.
                     if (_packetIndex + 1 < _totalBlePackets)
                     {
                         _packetIndex++;
@@ -923,7 +924,9 @@ namespace XFormsNextGeneration.Models
                     // The test must run here, before any completion event.
                     // RaiseCommissionCompletionEvent can reset _totalBlePackets to 0 for NB
                     // sensors.
-                    if (_packetIndex + 1 == _totalBlePackets) // Need to use this one as _totalBlePackets will be 0 after disconnection event completes
+                    // The part just confirmed, not the index already moved on to the next one (which ended the download
+                    // before its last packet was sent).
+                    if (_blePacket.CurrentPart + 1 == _totalBlePackets) // Need to use this one as _totalBlePackets will be 0 after disconnection event completes
                         FinishPacketDownload();
                     else
                         SendNextPacket();
@@ -1473,13 +1476,15 @@ namespace XFormsNextGeneration.Models
         {
             if (_device?.Advert != null)
             {
-                SensorAdvert sa = _device?.Advert as SensorAdvert; // Must be!
+                // An NB sensor's advert is a SensorAdvertNBV1, a sibling of SensorAdvert: both are SensorAdvertBase
+                SensorAdvertBase sa = _device?.Advert as SensorAdvertBase; // Must be!
                 if (sa != null)
                 {
-                    DebugInformation = $"Sensor mode: {sa.State}";
-                    DebugInformation = $"Virtual ID: {sa.VirtualID}";
-                    DebugInformation = $"Self diagnostic: {sa.SelfDiagnostic}";
-                    DebugInformation = $"Node type: {(sa.NodeTypeAvailable ? sa.NodeType.ToString() : "Not available")}";
+                    SensorAdvert v1 = sa as SensorAdvert;
+                    DebugInformation = $"Sensor mode: {v1?.State}";
+                    DebugInformation = $"Virtual ID: {v1?.VirtualID}";
+                    DebugInformation = $"Self diagnostic: {v1?.SelfDiagnostic}";
+                    DebugInformation = $"Node type: {(v1?.NodeTypeAvailable == true ? v1.NodeType.ToString() : "Not available")}";
                     DebugInformation = $"Hardware version: {sa.HardwareVersion:X2}";
                     string firmwareVersion = $"{sa.FirmwareVersion:X2}";
                     DebugInformation = $"Firmware version: {firmwareVersion}";
@@ -1607,13 +1612,21 @@ namespace XFormsNextGeneration.Models
                 // A string that is not a valid version makes System.Version throw here.
                 _firmwareVersion = new System.Version(SoftwareRevision);
                 DebugInformation = string.Format("Read software revision: {0}", SoftwareRevision);
-                ProcessConnection(null);
+                ReadCharacteristicData(UUID_NGCSP1_SERVICE, UUID_NGCSP1_CONFIGURATION2_CHARACTERISTIC, ConfigurationReceivedCallback);
             }
             else
             {
                 DebugInformation = string.Format("Failed to read software revision: GATT status {0}", e.Status);
                 InvokeDeviceConnectionResultEvent(new SuccessEventArgs(_device, false, e.Status, e.Message));
             }
+        }
+
+        // The configuration the sensor holds fills LastReadConfiguration, which SensorState reads; nothing read it before
+        private void ConfigurationReceivedCallback(object sender, CharacteristicReadEventArgs e)
+        {
+            if (e.Success && e.Data != null && CorrectDevice(e))
+                InterpretCommissioningData(e.Data);
+            ProcessConnection(null);
         }
         #endregion // Read Characteristic Responses
 
@@ -1622,14 +1635,11 @@ namespace XFormsNextGeneration.Models
         {
             if (Connected())
             {
-                // Cleared on each connection so validation never checks against another sensor's
-                // configuration.
-                LastReadConfiguration = null;
                 SensorAdvert sa = _device.Advert as SensorAdvert;
-                if (sa != null)
+                if (_device.Advert is SensorAdvertBase) // An NB sensor's SensorAdvertNBV1 has no virtual ID or battery level
                 {
-                    HierarchyId = sa.VirtualID;
-                    if (sa.BatteryLevelAvailable)
+                    HierarchyId = sa?.VirtualID ?? 0;
+                    if (sa?.BatteryLevelAvailable == true)
                     {
                         BatteryLevel = sa.BatteryLevel;
                         DebugInformation = $"Battery level: {BatteryLevel}%";

@@ -293,8 +293,8 @@ namespace XFormsNextGeneration.Models
           break;
 
         case IMx1SensorTypes.MX3000_5000_NB_IoT:
-          // For NB-IoT sensors LastReadConfiguration must be non-null.
-          Phase1.Configuration2NBV1 config2nb = iBleSensor.LastReadConfiguration.Configuration2NBV1;
+          // A sensor holding no configuration leaves LastReadConfiguration null.
+          Phase1.Configuration2NBV1 config2nb = iBleSensor.LastReadConfiguration?.Configuration2NBV1;
           // DEVICEUUID is a protobuf ByteString decoded as UTF-8. A null configuration leaves
           // DeviceUUID null and skips the lookup.
           DeviceUUID = config2nb?.DEVICEUUID.ToStringUtf8();

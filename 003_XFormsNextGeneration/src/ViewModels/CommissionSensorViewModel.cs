@@ -943,6 +943,8 @@ namespace XFormsNextGeneration.ViewModels
                 if (_commissioning)
                 {
                     _sensorState.HierarchyID = iSensorLocation.ID;
+                    // An NB sensor's assignment is its device UUID (HasHierarchyAssignment), which was left unset
+                    _sensorState.DeviceUUID = (iSensorLocation.CommissioningData as NextGenerationDataService.Gateway.NGSensorCommissioningNBV1)?.DeviceUUID;
                 }
                 else
                 {

@@ -130,10 +130,12 @@ namespace XFormsNextGeneration.ViewModels
                     _bleSensor.CancelScan();
                     ScannedSensorUid = string.Empty;
                     
-                    // Handlers are attached once per process because the flag is static; attaching
-                    // again would make every NFC event run twice.
-                    if (!_nfcEventsAdded)
+                    // Handlers are attached by one view model at a time, so no NFC event runs twice: a
+                    // later page's takes over from the one before (it kept them once per process, on the
+                    // first view model, whose BLESensor a later BLEBase's constructor cut off its events).
+                    if (_nfcEventsAdded != this)
                     {
+                        _nfcEventsAdded?.DisableNFCEvents();
                         CrossNFC.Current.OnTagConnected += Current_OnTagConnected;
                         CrossNFC.Current.OnTagDisconnected += Current_OnTagDisconnected;
                         CrossNFC.Current.OnMessageReceived += OnNfcMessageReceived;
@@ -142,7 +144,7 @@ namespace XFormsNextGeneration.ViewModels
                         CrossNFC.Current.OniOSReadingSessionCancelled += Current_OniOSReadingSessionCancelled;
                         CrossNFC.Current.OnNfcStatusChanged += Current_OnNfcStatusChanged;
                         CrossNFC.Current.OnTagListeningStatusChanged += Current_OnTagListeningStatusChanged;
-                        _nfcEventsAdded = true;
+                        _nfcEventsAdded = this;
                     }
                     _messsageReceived = false;
 
@@ -211,8 +213,8 @@ namespace XFormsNextGeneration.ViewModels
         }
 
         /// <summary>
-        /// Removes the handlers but leaves the static added-flag set, so a later EnableNFCEvents
-        /// does not attach them again.
+        /// Removes the handlers but leaves the static holder of the handlers set, so a later
+        /// EnableNFCEvents of the same view model does not attach them again.
         /// </summary>
         public void DisableNFCEvents()
         {
@@ -826,10 +828,11 @@ namespace XFormsNextGeneration.ViewModels
         #endregion
 
         /// <summary>
-        /// Static, so these flags are shared by every instance of this view model.
+        /// Static, so these are shared by every instance of this view model: the one-tag guard and
+        /// the view model whose NFC handlers are attached.
         /// </summary>
         private static bool _singleDeviceDiscovered;
-        private static bool _nfcEventsAdded;
+        private static SensorScanViewModel _nfcEventsAdded;
 
         /// <summary>
         /// Sets busy on the top page's view model as well as this one, so the visible page shows

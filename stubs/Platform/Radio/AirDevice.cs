@@ -59,7 +59,9 @@ namespace Platform.Ble
     {
         public List<GatewayDevice> Gateways { get; set; } = new List<GatewayDevice>();
 
-        public IEnumerable<AirDevice> Devices => Gateways;
+        public List<SensorDevice> Sensors { get; set; } = new List<SensorDevice>();
+
+        public IEnumerable<AirDevice> Devices => Gateways.Concat<AirDevice>(Sensors);
 
         public static Air Load()
         {

@@ -52,7 +52,8 @@ namespace XFormsNextGeneration.Models.UI
                 }
                 if (Source is NGGateway gateway)
                 {
-                    var isAssigned = gateway.NumberOfCommissionedRelays() == 0;
+                    // As for locations: assigned once no relay is left to commission (it read "none commissioned")
+                    var isAssigned = gateway.NumberOfCommissionedRelays() == gateway.RelayNodes().Count;
                     if (isAssigned && _deviceInfo != null && gateway.RelayNodes().Exists(r => r.SensorUID == _deviceInfo.SuperShortId))
                     {
                         isAssigned = false;
