@@ -39,7 +39,7 @@ namespace Tests.Part003
         }
 
         /// <summary>The text shown by the pages' content streams (literal strings, as the fonts encode them).</summary>
-        private static string PdfText(string path)
+        internal static string PdfText(string path)
         {
             var text = new StringBuilder();
             using (PdfDocument document = PdfReader.Open(path, PdfDocumentOpenMode.Import))

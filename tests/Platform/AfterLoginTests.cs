@@ -16,7 +16,7 @@ namespace Tests.Platform
         static readonly string Menu = "# " + R("MAIN_MENU");
 
         /// <summary>Taps the list row or the tile whose first text starts with this text.</summary>
-        static string TapRow(Phone phone, string text)
+        internal static string TapRow(Phone phone, string text)
         {
             var row = Regex.Match(phone.Screen, @"\[(\d+)\] (item|tap):\n(\s*icon: .*\n)?\s*" + Regex.Escape(text.Trim()));
             return row.Success ? phone.Do("tap " + row.Groups[1].Value) : throw new InvalidOperationException("no row " + text + ":\n" + phone.Screen);
