@@ -6,21 +6,21 @@ using static Tests.Platform.Phone;
 
 namespace Tests.Platform
 {
-    /// <summary>Runs stubs/Backend (the backend stand-in, with its backend.json) as its own process on a free loopback port.</summary>
-    sealed class Backend : IDisposable
+    /// <summary>Runs a server stand-in of stubs/ (its program beside the tests, with its data file) as its own process on a free loopback port.</summary>
+    class StandIn : IDisposable
     {
         readonly Process _process;
 
         public int Port { get; } = FreePort();
 
-        public Backend()
+        protected StandIn(string program)
         {
             var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Backend.dll"));
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, program + ".dll"));
             start.ArgumentList.Add(Port.ToString());
             _process = Process.Start(start);
             var first = _process.StandardOutput.ReadLine();
-            if (first == null || !first.StartsWith("Backend listening")) throw new InvalidOperationException("the backend did not start: " + first);
+            if (first == null || !first.Contains(" listening")) throw new InvalidOperationException(program + " did not start: " + first);
             Task.Run(() => _process.StandardOutput.ReadToEnd());
         }
 
@@ -30,5 +30,11 @@ namespace Tests.Platform
             _process.WaitForExit();
             _process.Dispose();
         }
+    }
+
+    /// <summary>stubs/Backend, the backend stand-in, with its backend.json.</summary>
+    sealed class Backend : StandIn
+    {
+        public Backend() : base("Backend") { }
     }
 }
