@@ -2,12 +2,16 @@
 // that lets in the users of its data file (backend.json) and answers the app's requests: on
 // CALNORA/NG/APP/{client id}/Login/Request the connected user (protobuf ObserverUser), on
 // .../Route/Request that user's route (protobuf Route, through 001's NGRoute and ProtobufConverter).
-// Usage: Backend [port (1883)] [data file (backend.json beside the program)]
+// Beside the plain endpoint it listens with TLS 1.2, with a self-signed certificate for CN=127.0.0.1 made at its start.
+// Usage: Backend [port (1883)] [data file (backend.json beside the program)] [TLS port (8884)]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
@@ -41,24 +45,40 @@ namespace Backend
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 1883;
             Load(args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "backend.json"));
+            int tlsPort = args.Length > 2 ? int.Parse(args[2]) : 8884;
 
             var options = new MqttServerOptionsBuilder()
                 .WithDefaultEndpoint()
                 .WithDefaultEndpointBoundIPAddress(IPAddress.Loopback)
                 .WithDefaultEndpointBoundIPV6Address(IPAddress.IPv6Loopback)
                 .WithDefaultEndpointPort(port)
+                .WithEncryptedEndpoint()
+                .WithEncryptedEndpointBoundIPAddress(IPAddress.Loopback)
+                .WithEncryptedEndpointBoundIPV6Address(IPAddress.IPv6Loopback)
+                .WithEncryptedEndpointPort(tlsPort)
+                .WithEncryptionCertificate(Certificate())
+                .WithEncryptionSslProtocol(SslProtocols.Tls12)
                 .Build();
             _server = new MqttServerFactory().CreateMqttServer(options);
             _server.ValidatingConnectionAsync += ValidateConnection;
             _server.InterceptingPublishAsync += AnswerRequest;
             await _server.StartAsync();
-            Console.WriteLine($"Backend listening on 127.0.0.1:{port} ({Users.Count} users)");
+            Console.WriteLine($"Backend listening on 127.0.0.1:{port}, with TLS on 127.0.0.1:{tlsPort} ({Users.Count} users)");
 
             var stop = new TaskCompletionSource();
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.TrySetResult(); };
             AppDomain.CurrentDomain.ProcessExit += (s, e) => stop.TrySetResult();
             await stop.Task;
             await _server.StopAsync();
+        }
+
+        /// <summary>A self-signed certificate for the host the backend is reached at, valid from a day back for a year.</summary>
+        static X509Certificate2 Certificate()
+        {
+            using var key = RSA.Create(2048);
+            var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            using var certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(1));
+            return X509CertificateLoader.LoadPkcs12(certificate.Export(X509ContentType.Pfx), null);
         }
 
         /// <summary>

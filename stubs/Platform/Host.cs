@@ -142,8 +142,12 @@ namespace Platform
             VisualElement v when !v.IsVisible => false,
             ActivityIndicator a => a.IsRunning,
             ListView l when l.IsRefreshing => true,
+            AbsoluteLayout a when a.Children.LastOrDefault(Covers) is View cover => Busy(cover),
             _ => ((IElementController)element).LogicalChildren.Any(Busy),
         };
+
+        // A popup laid over the whole of its layout takes the person's attention from what runs beneath it.
+        static bool Covers(View view) => view.IsVisible && AbsoluteLayout.GetLayoutFlags(view) == AbsoluteLayoutFlags.All && AbsoluteLayout.GetLayoutBounds(view) == new Rectangle(0, 0, 1, 1);
 
         string Dialog(object dialog)
         {

@@ -13,11 +13,12 @@ namespace Tests.Platform
 
         public int Port { get; } = FreePort();
 
-        protected StandIn(string program)
+        protected StandIn(string program, params string[] arguments)
         {
             var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, program + ".dll"));
             start.ArgumentList.Add(Port.ToString());
+            foreach (var argument in arguments) start.ArgumentList.Add(argument);
             _process = Process.Start(start);
             var first = _process.StandardOutput.ReadLine();
             if (first == null || !first.Contains(" listening")) throw new InvalidOperationException(program + " did not start: " + first);
@@ -32,9 +33,13 @@ namespace Tests.Platform
         }
     }
 
-    /// <summary>stubs/Backend, the backend stand-in, with its backend.json.</summary>
+    /// <summary>stubs/Backend, the backend stand-in, with its backend.json, and its TLS endpoint on a port of its own.</summary>
     sealed class Backend : StandIn
     {
-        public Backend() : base("Backend") { }
+        public int TlsPort { get; }
+
+        public Backend() : this(FreePort()) { }
+
+        Backend(int tlsPort) : base("Backend", Path.Combine(AppContext.BaseDirectory, "backend.json"), tlsPort.ToString()) => TlsPort = tlsPort;
     }
 }

@@ -33,6 +33,36 @@ namespace Tests.Platform
         }
 
         [Fact]
+        public void ATlsLoginAsksWhetherToTrustTheServerCertificateAndRemembersItOnlyWhenTold()
+        {
+            using var backend = new Backend();
+            var data = NewDataFolder();
+            using (var phone = new Phone(data))
+            {
+                var popup = phone.LogIn(backend, tls: true);
+                Assert.Contains(R("SERVER_VALIDATION") + "\n", popup);
+                Assert.Matches(@"\nHost name: 127\.0\.0\.1\nExpires: .*\d{4}.*\nStatus: self-signed certificate\n", popup);
+                phone.Tap("button: " + R("DONT_TRUST"));
+                Assert.Contains("---- dialog ----\n" + R("LOGIN_FAILED") + "\n" + R("SERVER_NOT_TRUSTED") + "\n", phone.Screen);
+                Assert.Contains(LoginPage, phone.Do(R("CLOSE")));
+
+                phone.Tap("button: " + R("LOGIN_TEXT"));
+                phone.Tap("button: " + R("TRUST_ONCE"));
+                Assert.Contains(Menu, phone.Do(R("OK")));
+                phone.Tap(R("LOG_OUT") + " (toolbar)");
+                phone.LogIn("ann@example.com", "ann-pass-1");
+                phone.Tap("button: " + R("TRUST_ALWAYS"));
+                Assert.Contains(Menu, phone.Do(R("OK")));
+            }
+            using (var phone = new Phone(data))
+            {
+                Assert.Contains("(toast: " + R("TOUR_SYNCED") + ")", phone.Tap(R("SYNC_NOW")));
+                phone.Tap(R("LOG_OUT") + " (toolbar)");
+                Assert.Contains(Menu, phone.LogIn("ann@example.com", "ann-pass-1"));
+            }
+        }
+
+        [Fact]
         public void ARestartWithinTheSessionOpensTheMenuWithoutALogin()
         {
             using var backend = new Backend();

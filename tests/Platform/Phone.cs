@@ -81,8 +81,8 @@ namespace Tests.Platform
 
         public string Type(string entry, string text) => Do("type " + Number(entry) + " " + text);
 
-        /// <summary>Adds a broker without TLS on this machine on the settings screens (no admin password asked) and comes back to the settings.</summary>
-        public void AddBroker(string name, int port)
+        /// <summary>Adds a broker on this machine, without TLS unless asked, on the settings screens (no admin password asked) and comes back to the settings.</summary>
+        public void AddBroker(string name, int port, bool tls = false)
         {
             Tap(R("ENTER_SYSTEM_SETTINGS"));
             if (Screen.Contains(R("ENTER_ADMIN_PASSWORD"))) Do(R("NO"));
@@ -91,7 +91,7 @@ namespace Tests.Platform
             Type("entry \"" + R("ENDPOINT_FRIENDLY_NAME") + "\"", name);
             Type("entry \"" + R("ENDPOINT_SERVER_URL") + "\"", "127.0.0.1");
             Type("entry \"" + R("MONITOR_PORT") + "\"", port.ToString());
-            Tap("switch: on");
+            if (!tls) Tap("switch: on");
             Tap("button: " + R("ADD"));
         }
 
@@ -104,10 +104,10 @@ namespace Tests.Platform
             return Screen.Contains(R("SESSION_EXPIRATION_INFO")) ? Do(R("OK")) : Screen;
         }
 
-        /// <summary>On a new data folder: adds the backend stand-in as the broker and logs in to it.</summary>
-        public string LogIn(Backend backend, string user = "ann@example.com", string password = "ann-pass-1")
+        /// <summary>On a new data folder: adds the backend stand-in as the broker (its plain or its TLS endpoint) and logs in to it.</summary>
+        public string LogIn(Backend backend, string user = "ann@example.com", string password = "ann-pass-1", bool tls = false)
         {
-            AddBroker("Local", backend.Port);
+            AddBroker("Local", tls ? backend.TlsPort : backend.Port, tls);
             Do("back");
             Tap("button: " + R("LOG_OUT"));
             return LogIn(user, password);
