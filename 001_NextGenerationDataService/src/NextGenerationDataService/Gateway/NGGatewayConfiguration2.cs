@@ -104,7 +104,7 @@ namespace NextGenerationDataService.Gateway
             return new Meshconfiguration.MeshConfiguration()
             {
                 PANID = nGMeshConfiguration.PANID,
-                ENCRYPTIONKEY = Google.Protobuf.ByteString.CopyFrom(new Guid(nGMeshConfiguration.EncryptionKey).ToByteArray())
+                ENCRYPTIONKEY = String.IsNullOrEmpty(nGMeshConfiguration.EncryptionKey) ? Google.Protobuf.ByteString.Empty : Google.Protobuf.ByteString.CopyFrom(new Guid(nGMeshConfiguration.EncryptionKey).ToByteArray())
             };
         }
 
@@ -238,7 +238,7 @@ namespace NextGenerationDataService.Gateway
             {
                 GatewayConfiguration2CRC = configuration.GATEWAYCONFIGURATION2CRC32,
                 VirtualID = (int)configuration.VIRTUALID,
-                UserID = new Guid(configuration.USERID.ToByteArray()),
+                UserID = configuration.USERID.Length == 16 ? new Guid(configuration.USERID.ToByteArray()) : Guid.Empty,
                 Timestamp = new DateTime(configuration.TIMESTAMP),
                 LocationString = configuration.LOCATIONSTRING,
                 GatewayName = configuration.GATEWAYNAME,
