@@ -434,6 +434,7 @@ namespace NextGenerationDataService
             // message. Timestamp.FromDateTime requires a UTC kind, hence ToUniversalTime.
             Attachment backendAttachment = new Attachment
             {
+                NodeID = iUser.NodeID,
                 FileName = iUser.FileName,
                 FileDateTimeUTC = Timestamp.FromDateTime(iUser.FileDateTimeUTC.ToUniversalTime()),
                 FileType = iUser.FileType,
