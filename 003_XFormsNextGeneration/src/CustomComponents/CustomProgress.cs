@@ -170,7 +170,7 @@ namespace XFormsNextGeneration.CustomComponents
                 float progress = Progress / MaxProgress;
 
                 float startX = StrokeWidth;
-                float widthProgress = info.Width - StrokeWidth * 1.0f;
+                float widthProgress = info.Width - StrokeWidth * 2.0f;
                 int heightProgress = info.Height;
 
                 SKRect rect = SKRect.Create(startX, 0, startX + widthProgress * 1.0f, heightProgress);
