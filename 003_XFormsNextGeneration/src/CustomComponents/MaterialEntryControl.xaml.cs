@@ -98,8 +98,8 @@ namespace XFormsNextGeneration.CustomComponents
       set => SetValue(BorderThicknessProperty, value);
     }
 
-    public static readonly BindableProperty BorderUnfocusedColorProperty  = BindableProperty.Create(nameof(BorderUnfocusedColor),  typeof(Color),     typeof(MaterialEntryControl));
-    public static readonly BindableProperty BorderFocusedColorProperty    = BindableProperty.Create(nameof(BorderFocusedColor),    typeof(Color),     typeof(MaterialEntryControl));
+    public static readonly BindableProperty BorderUnfocusedColorProperty  = BindableProperty.Create(nameof(BorderUnfocusedColor),  typeof(Color),     typeof(MaterialEntryControl), defaultValue: new Color(0.62109375, 0.62109375, 0.62109375));
+    public static readonly BindableProperty BorderFocusedColorProperty    = BindableProperty.Create(nameof(BorderFocusedColor),    typeof(Color),     typeof(MaterialEntryControl), defaultValue: new Color(0.62109375, 0.62109375, 0.62109375));
     /// <summary>
     /// The outer frame's background shows only in the padding ring around the inner frame, so this
     /// colour, drawn BorderThickness wide, is the visible border; the caption label's text uses it
@@ -119,7 +119,7 @@ namespace XFormsNextGeneration.CustomComponents
     void VisualElement_OnFocused(object sender, FocusEventArgs e)
     {
       // If BorderFocusedColor or BorderUnfocusedColor was never set, its default is assigned here,
-      // replacing the BorderColor default.
+      // which is the same grey as the BorderColor default.
       BorderColor = e.IsFocused ? BorderFocusedColor : BorderUnfocusedColor;
       // The int converts implicitly to a uniform Thickness, so focus gives a 2-unit border on all
       // sides and blur gives 1, matching the default in BorderThicknessProperty.
