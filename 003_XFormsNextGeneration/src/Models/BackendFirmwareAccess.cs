@@ -159,13 +159,13 @@ namespace XFormsNextGeneration.Models
 						// replies to this refresh.
 						_firmwareMetaData.Clear();
 
-						await _mQTTCommunications.PublishFirmwareMetaDataRequest(NGEnums.CM_FirmWareType.SensorStandard);
-						await _mQTTCommunications.PublishFirmwareMetaDataRequest(NGEnums.CM_FirmWareType.SensorAlternate);
-
 						// The wait finishes with true when both replies arrive, or with false
 						// after 5000 ms.
 						_allInfoReceivedSource = new TaskCompletionSource<bool>();
 						_allInfoCancellationSource = new CancellationTokenSource();
+
+						await _mQTTCommunications.PublishFirmwareMetaDataRequest(NGEnums.CM_FirmWareType.SensorStandard);
+						await _mQTTCommunications.PublishFirmwareMetaDataRequest(NGEnums.CM_FirmWareType.SensorAlternate);
 
 						Task.Run(async () => {
 							// When the replies arrive first, cancelling the token makes the delay
@@ -219,18 +219,18 @@ namespace XFormsNextGeneration.Models
 					 
 					try
 					{
-						await _mQTTCommunications.PublishFirmwareDataRequest(iFirmwareType, new NGGatewayFileRequest()
-						{
-							FRAGMENT_ID = iFragmentNumber,
-							FIRMWARE_VERSION = iFirmwareVersion.ToString()
-						});
-
 						_receivedFragment = null;
 
 						// Fragments use the same completion mechanism as metadata, but with a
 						// 15000 ms timeout.
 						_allInfoReceivedSource = new TaskCompletionSource<bool>();
 						_allInfoCancellationSource = new CancellationTokenSource();
+
+						await _mQTTCommunications.PublishFirmwareDataRequest(iFirmwareType, new NGGatewayFileRequest()
+						{
+							FRAGMENT_ID = iFragmentNumber,
+							FIRMWARE_VERSION = iFirmwareVersion.ToString()
+						});
 
 						Task.Run(async () => {
 							await Task.Delay(TimeSpan.FromMilliseconds(15000), _allInfoCancellationSource.Token);
@@ -285,7 +285,7 @@ namespace XFormsNextGeneration.Models
 				// RefreshFirmwareList.
 				if (_firmwareMetaData.Count == 2)
 				{
-					_allInfoReceivedSource.SetResult(true);
+					_allInfoReceivedSource.TrySetResult(true);
 					_allInfoCancellationSource.Cancel();
 				}
 			}
@@ -310,7 +310,7 @@ namespace XFormsNextGeneration.Models
 					return;
 				}
 				_receivedFragment = e.FirmwareData;
-				_allInfoReceivedSource.SetResult(true);
+				_allInfoReceivedSource.TrySetResult(true);
 				_allInfoCancellationSource.Cancel();
 			}
 			else
