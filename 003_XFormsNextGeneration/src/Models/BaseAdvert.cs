@@ -151,7 +151,7 @@ namespace XFormsNextGeneration.Models
                     return 0x00;
 
                 // Two bytes read big-endian, e.g. bytes 05 5B give 0x055B.
-                return GetValue(FIRMWARE_VERSION, FIRMWARE_VERSION_SIZE);
+                return GetValue(FIRMWARE_VERSION, FIRMWARE_VERSION_SIZE) & 0xFFFF;
             }
         }
 
