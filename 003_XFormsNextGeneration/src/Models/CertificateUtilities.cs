@@ -24,9 +24,9 @@ namespace XFormsNextGeneration.Models
 					X509Chain chain = new X509Chain();
 					X509Certificate2 caCert = new X509Certificate2(ResourceLoader.GetEmbeddedResourceBytes(Assembly.GetAssembly(typeof(ResourceLoader)), CALNORA_ROOT_CERTIFICATE));
 					chain.ChainPolicy.ExtraStore.Add(caCert);
-					// AllFlags tells the chain builder to ignore every kind of verification error,
-					// so Build can still return true when the chain has errors.
-					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllFlags;
+					// NoFlag makes the chain builder report every kind of verification error,
+					// so Build returns false when the chain has errors.
+					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
 					bool _Success = chain.Build(rootCert);
 					Globals.Logger?.Add("Chain building status: " + _Success);
 					return _Success;
