@@ -337,6 +337,8 @@ namespace XFormsNextGeneration.Models
             var colSizes = CheckColumnWidths(tableData);
 
             int fontSize = NORMAL_FONT_SIZE;
+            var savedNormalFont = _normalFont;
+            var savedBoldFont = _boldFont;
             double totWidth = colSizes.Select(col => col).Sum();
 
             //here we go :-(
@@ -426,7 +428,10 @@ namespace XFormsNextGeneration.Models
             // The number of rows on the final page: all rows, plus the repeated headers, minus the
             // rows already ruled on earlier pages.
             var totalRowCount = tableData.Rows.Count + currentPageRowCount - previousRowsCount;
-            return DrawTableLines(page, startTableY, totalRowCount, colSizes);
+            var tableBottom = DrawTableLines(page, startTableY, totalRowCount, colSizes);
+            _normalFont = savedNormalFont;
+            _boldFont = savedBoldFont;
+            return tableBottom;
         }
 
         private float DrawTableLines(PdfPage page, float initialYpos, int numberOfTotalRows, List<double> columnWidths)
