@@ -90,6 +90,7 @@ namespace XFormsNextGeneration.Models
     private bool _invalidDate;
     private CertificateTrustResponses _lastTrustResponse;
     private static bool _trustedThisSession;
+    private static string _trustedKey;
     private readonly List<string> _observerTopics = new List<string>() { LOG_IN_RESPONSE, ROUTE_RESPONSE, TOPIC_NEXTGEN_APP_REQUEST_SENSOR_FIRMWARE_META, TOPIC_NEXTGEN_APP_REQUEST_SENSOR_FIRMWARE };
     private bool _userReceived;
     private bool _routeReceived;
@@ -430,7 +431,7 @@ namespace XFormsNextGeneration.Models
         _reason = string.Format(Resources.CERTIFICATE_EXPIRED, certificate.GetExpirationDateString());
         return false;
       }
-      if (_trustedThisSession)
+      if (_trustedThisSession && certificate is X509Certificate2 trustedCert && StorageKey(trustedCert.Thumbprint) == _trustedKey)
       {
         return true;
       }
@@ -475,6 +476,7 @@ namespace XFormsNextGeneration.Models
 
       }
       _trustedThisSession = (_lastTrustResponse != CertificateTrustResponses.DoNotTrust);
+      _trustedKey = iCertificate is X509Certificate2 confirmedCert ? StorageKey(confirmedCert.Thumbprint) : null;
 
       return _trustedThisSession;
     }
