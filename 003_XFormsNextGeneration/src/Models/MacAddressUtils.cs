@@ -106,7 +106,7 @@ namespace XFormsNextGeneration.Models
 
 		public static string RemovePeriod(string iMacAddress)
 		{
-			return MacAddressFromGuid(GuidFromMacAddress(iMacAddress));
+			return MacAddressAsString(GuidFromMacAddress(iMacAddress), false);
 		}
 
 		public static string AddPeriod(string iMacAddress)
