@@ -49,8 +49,9 @@ namespace XFormsNextGeneration.Models
                     Log($"Logging in user: {Globals.User.UserName}");
 
                     // Created before login so RouteInfoReceived always has a source to complete
-                    // once the client can raise route events.
+                    // and a timeout to cancel once the client can raise route events.
                     _routeReceivedSource = new TaskCompletionSource<bool>();
+                    _routeCancellationSource = new CancellationTokenSource();
                     var password = await BaseViewModel.GetPassword();
 
                     await _mQTTCommunications.LogIn(Globals.User.UserName, password, LogInEventHandler, null);
@@ -58,6 +59,8 @@ namespace XFormsNextGeneration.Models
                 catch (Exception e)
                 {
                     Log($"Error refreshing route: {e.Message}");
+
+                    MessagingCenter.Send(this, ROUTE_REFRESHED_MESSAGE);
                 }
             }
             else
@@ -78,7 +81,6 @@ namespace XFormsNextGeneration.Models
 
                 Globals.RouteUpdated = new TaskCompletionSource<bool>();
 
-                _routeCancellationSource = new CancellationTokenSource();
                 // Twenty second timeout: if no route arrives first, the source is completed with
                 // false. A route arriving cancels the delay so this SetResult is not reached.
                 Task.Run(async () => { await Task.Delay(TimeSpan.FromMilliseconds(20000), _routeCancellationSource.Token); _routeReceivedSource.SetResult(false); });
@@ -150,10 +152,10 @@ namespace XFormsNextGeneration.Models
             if (e.Route != null)
             {  
                 _receivedRoute = e.Route;
-                _routeReceivedSource.SetResult(true);
                 // Stops the pending timeout so it does not try to complete the source a second
                 // time.
-                _routeCancellationSource.Cancel();
+                if (_routeReceivedSource.TrySetResult(true))
+                    _routeCancellationSource.Cancel();
             }
             else
             {
