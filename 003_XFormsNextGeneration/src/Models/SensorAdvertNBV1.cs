@@ -124,9 +124,9 @@ namespace XFormsNextGeneration.Models
         {
             get
             {
-                // Checks only the first ALARM_STATE byte, and the value returned is the byte at
-                // TEMPERATURE.
-                return (IoT_State == IoTSensorModuleState.BLE_ANALYSIS) ? ((ValidateIndex(ALARM_STATE)) ? GetValue(TEMPERATURE, 1) : 0) : 0;
+                // Checks every ALARM_STATE byte, and the value returned is read from
+                // ALARM_STATE.
+                return (IoT_State == IoTSensorModuleState.BLE_ANALYSIS) ? ((ValidateIndex(ALARM_STATE + ALARM_STATE_SIZE - 1)) ? GetValue(ALARM_STATE, ALARM_STATE_SIZE) : 0) : 0;
             }
         }
     }
