@@ -38,9 +38,13 @@ namespace XFormsNextGeneration.Models
       // content.
       xmlDoc.XmlResolver = null;
       xmlDoc.LoadXml(iMessage);
-      // This matches only a root element named "mac". If that element is absent, node is null and
-      // InnerText throws.
+      // This matches only a root element named "mac". If that element is absent, an empty string
+      // is returned.
       var node = xmlDoc.SelectSingleNode(TAG_MAC);
+      if (node == null)
+      {
+        return string.Empty;
+      }
       return MacAddressUtils.AddPeriod(node.InnerText);
     }
   }
