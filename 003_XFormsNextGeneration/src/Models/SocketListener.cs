@@ -387,12 +387,15 @@ namespace XFormsNextGeneration.Models
             return;
           }
 
+          // A socket closed meanwhile gives nothing, so the bytes of its last receive are not
+          // handed on again.
+          state.BytesReceived = 0;
           if (handler.Connected)
           {
             try
             {
               state.LastRemoteEndPoint = handler.RemoteEndPoint;
-              // Zero bytes means the peer closed its side, and then no further receive is posted.
+              // Zero bytes means the peer closed its side; the connection is then closed.
               state.BytesReceived = handler.EndReceive(ar);
               DebugOutput(string.Format(MSG_BYTES_RECEIVED, state.BytesReceived));
             }
@@ -438,6 +441,7 @@ namespace XFormsNextGeneration.Models
           else
           {
             DebugOutput(string.Format(MSG_BYTES_RECEIVED, 0));
+            RecoverFromSocketError(state);
           }
         }
       }
@@ -493,7 +497,7 @@ namespace XFormsNextGeneration.Models
 
               return;
             }
-            catch (SocketException e)
+            catch (Exception e)
             {
               DebugOutput(string.Format(MSG_SEND_DATA_ERROR, e.ToString()));
               RecoverFromSocketError(state);
@@ -521,7 +525,8 @@ namespace XFormsNextGeneration.Models
 
     private void RecoverFromSocketError(StateObject state)
     {
-      if (state == null)
+      // Only the connection the state belongs to is closed, not one accepted after it.
+      if (state == null || state != _state)
       {
         return;
       }
