@@ -237,13 +237,17 @@ namespace XFormsNextGeneration.Models
         public bool CommissionedGatewayCanBeUpdated()
         {
 
-            if (GatewayIsCommissioned() && Bluetooth != null)
+            if (HasConfiguration2 && Bluetooth != null)
             {
                 // Lazily links the route gateway from the advert's VirtualID when it was not found
                 // at construction.
                 if (Gateway == null && Advert != null)
                 {
                     Gateway = Globals.Route.FindGateway(Advert.VirtualID);
+                }
+                if (!GatewayIsCommissioned())
+                {
+                    return false;
                 }
                 var CommissionedConfiguration = Gateway?.Configuration;
                 // An update is offered only when the configuration CRC stored in the route differs
