@@ -25,24 +25,22 @@ namespace XFormsNextGeneration.Utils
 
         public void Debug(string message, params object[] args)
         {
-            // string.Format throws FormatException when the message holds placeholders with no
-            // matching argument.
-            Globals.Logger?.Add($"Zendesk logger debug: {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger debug: {Format(message, args)}");
         }
 
         public void Debug(Exception ex, string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger exception: {ex} - {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger exception: {ex} - {Format(message, args)}");
         }
 
         public void Error(string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger error: {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger error: {Format(message, args)}");
         }
 
         public void Error(Exception ex, string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger error: {ex} - {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger error: {ex} - {Format(message, args)}");
         }
 
         public ILogParameter GetParam(string name)
@@ -57,7 +55,7 @@ namespace XFormsNextGeneration.Utils
 
         public void Info(string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger info: {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger info: {Format(message, args)}");
         }
 
         /// <summary>
@@ -66,27 +64,36 @@ namespace XFormsNextGeneration.Utils
         /// </summary>
         public void Info(Exception ex, string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger error: {ex} - {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger error: {ex} - {Format(message, args)}");
         }
 
         public void Trace(string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger trace: {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger trace: {Format(message, args)}");
         }
 
         public void Trace(Exception ex, string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger error: {ex} - {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger error: {ex} - {Format(message, args)}");
         }
 
         public void Warn(string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger warn: {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger warn: {Format(message, args)}");
         }
 
         public void Warn(Exception ex, string message, params object[] args)
         {
-            Globals.Logger?.Add($"Zendesk logger error: {ex} - {string.Format(message, args)}");
+            Globals.Logger?.Add($"Zendesk logger error: {ex} - {Format(message, args)}");
+        }
+
+        /// <summary>
+        /// A message without arguments is logged as it is, so braces in it need no escaping; with
+        /// arguments, string.Format throws FormatException when a placeholder has no match.
+        /// </summary>
+        private static string Format(string message, object[] args)
+        {
+            return args == null || args.Length == 0 ? message : string.Format(message, args);
         }
 
         /// <summary>
