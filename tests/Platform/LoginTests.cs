@@ -111,16 +111,28 @@ namespace Tests.Platform
             using var backend = new Backend();
             var data = NewDataFolder();
             using (var phone = new Phone(data)) phone.LogIn(backend);
-            Settings(data, (db, s) =>
+            void ExpireSoon() => Settings(data, (db, s) =>
             {
                 s.LastLoginTime = DateTime.Now - UserSettings.LoginValidityPediod + TimeSpan.FromSeconds(20);
                 return db.Update(s);
             });
+            ExpireSoon();
             using (var phone = new Phone(data))
             {
                 Assert.Contains(Menu, phone.Screen);
                 Assert.Contains("---- dialog ----\n" + R("LOGIN_EXPIRED") + "\n", phone.Do("wait 60"));
                 Assert.Contains(LoginPage, phone.Do(R("OK")));
+                phone.LogIn("ann@example.com", "ann-pass-1");
+            }
+
+            // Expired on a page opened from the menu, the session leaves only the login page: back leaves the app.
+            ExpireSoon();
+            using (var phone = new Phone(data))
+            {
+                AfterLoginTests.TapRow(phone, R("START_PROGRESS"));
+                Assert.Contains("---- dialog ----\n" + R("LOGIN_EXPIRED") + "\n", phone.Do("wait 60"));
+                Assert.Contains(LoginPage, phone.Do(R("OK")));
+                Assert.Contains("(back leaves the app)", phone.Do("back"));
             }
         }
 

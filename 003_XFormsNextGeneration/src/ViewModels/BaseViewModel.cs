@@ -554,7 +554,10 @@ namespace XFormsNextGeneration.ViewModels
 
             await _navigation.PushAsync(new LoginView(lastUser));
             // reset navigation stack to be just 'login'
-            DropPageFromStack(0);
+            while (Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.Count > 1)
+            {
+                DropPageFromStack(0);
+            }
         }
         #endregion
         protected PersistentStorage _persistent = PersistentStorage.Instance;
