@@ -306,6 +306,13 @@ namespace XFormsNextGeneration.ViewModels
 
         public async Task GoToCommissionAsync()
         {
+            // Decommissioning needs a gateway record for its UID; without one nothing is started
+            // and the page stays as it is.
+            if (Commissioning == GatewayCommunications.CommissionType.Decommissioning && _gatewayState.Gateway == null)
+            {
+                return;
+            }
+
             IsBusy = true;
             Stage = Stages.Working;
             OnPropertyChanged(nameof(CommissionSensorImageVisible));
@@ -313,13 +320,6 @@ namespace XFormsNextGeneration.ViewModels
             OnPropertyChanged(nameof(CommissionedNotOK));
             OnPropertyChanged(nameof(WorkFinished));
             OnPropertyChanged(nameof(DecommissionPromptVisible));
-
-            // Decommissioning needs a gateway record for its UID; this throws only after Stage has
-            // been set to Working and IsBusy to true.
-            if (Commissioning == GatewayCommunications.CommissionType.Decommissioning && _gatewayState.Gateway == null)
-            {
-                throw new InvalidOperationException();
-            }
 
             if (Commissioning == GatewayCommunications.CommissionType.Decommissioning)
             {
