@@ -131,12 +131,13 @@ namespace XFormsNextGeneration.ViewModels
 		}
 
 		/// <summary>
-		/// The delete command is not refreshed here, so its enabled state does not follow IsBusy.
+		/// The delete command is refreshed here too, so its enabled state follows IsBusy.
 		/// </summary>
 		protected override void SetControlIsBusy()
 		{
 			this.CancelCommand.ChangeCanExecute();
 			this.SaveBrokerCommand.ChangeCanExecute();
+			this.DeleteBrokerCommand.ChangeCanExecute();
 		}
 
 		/// <summary>
