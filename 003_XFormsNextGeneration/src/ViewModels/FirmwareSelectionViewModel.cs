@@ -393,6 +393,10 @@ namespace XFormsNextGeneration.ViewModels
                 StartGraphicRotateTimer();
                 await _access.RefreshFirmwareList(FirmwareMetaDataRequestCompleted);
             }
+            else
+            {
+                IsBusy = false;
+            }
 
         }
 
@@ -501,6 +505,11 @@ namespace XFormsNextGeneration.ViewModels
                 OnPropertyChanged("IsDownloadingFirmware");
                 BackendFirmwareAccess.BackEndFirmwareInfo fwMeta = _firmwareInBackend[0];
                 await _access.RequestFirmwareFragment(fwMeta.Info.FirmwareVersion(), fwMeta.FirmwareType, 0, FirmwareFragmentReceived);
+            }
+            else
+            {
+                IsBusy = false;
+                ActivityLabelText = _firmwareAvailableText;
             }
         }
 
