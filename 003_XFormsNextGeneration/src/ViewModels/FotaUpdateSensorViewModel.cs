@@ -248,7 +248,8 @@ namespace XFormsNextGeneration.ViewModels
 				// Operation failed, disconnect from the Bluetooth and
 				// then proceed.
 				var ble = _sensorState.BLEPayload;
-				await ble.Disconnect();
+				if (ble != null)
+					await ble.Disconnect();
 				await _navigation.PopModalAsync();
 			}
 		}
@@ -277,11 +278,26 @@ namespace XFormsNextGeneration.ViewModels
 				var result = await ble.SendFirmwareToSensor(_firmwareImage, FirmwareDataWritten, ProgressEvent, RemainingEvent);
 				if (!result)
 				{
-					IsBusy = false;
 					ble.RaiseProgressEvent -= ProgressInfoReceived;
 					ble.RaiseDebugEvent -= Ble_RaiseDebugEvent;
+					ShowUpdateFailed();
 				}
 			}
+			else
+			{
+				ShowUpdateFailed();
+			}
+		}
+
+		private void ShowUpdateFailed()
+		{
+			IsBusy = false;
+			Stage = Stages.Error;
+			OnPropertyChanged("ActivityIndicatorVisible");
+			OnPropertyChanged("WorkFinished");
+			OnPropertyChanged("UpdatedNotOK");
+			OnPropertyChanged("OutcomeLabel");
+			OnPropertyChanged("MainButtonText");
 		}
 
 		private void ProgressEvent(object sender, ProgressEventArgs e)
@@ -312,6 +328,7 @@ namespace XFormsNextGeneration.ViewModels
 				// The success flag must be set before the stage, because the derived properties
 				// read both.
 				Stage = OperationCompletedSuccessfully ? Stages.Completed : Stages.Error;
+				OnPropertyChanged("ActivityIndicatorVisible");
 
 				OnPropertyChanged("WorkFinished");
 				OnPropertyChanged("ShowUpdateConfirmation");
