@@ -734,7 +734,7 @@ namespace XFormsNextGeneration.ViewModels
                             // Drops a route match whose UID is not the advert's own hardware
                             // address, so a virtual ID match cannot point at a different physical
                             // gateway.
-                            if (Globals.Route?.FindGatewayByUid(MacAddressUtils.MacAddressAsString(advert.HardwareId, false)) == null)
+                            if (!MacAddressUtils.MatchingUid(gw.GatewayUID, advert.HardwareId))
                             {
                                 gw = null;
                             }
@@ -906,22 +906,22 @@ namespace XFormsNextGeneration.ViewModels
         {
             _bleGateway.DeviceDiscoveredEvent -= DeviceDiscoveredEvent;
 
-            // Default advert will fill in the beacon advert from the company data field.
-            DeviceInfo di = e.Peripheral;
-            // Fills in the advert before the GatewayInfo is built, so ConnectToGateway can read
-            // the hardware ID.
-            di.Advert = DefaultAdvert(di);
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                // Default advert will fill in the beacon advert from the company data field.
+                DeviceInfo di = e.Peripheral;
+                // Fills in the advert before the GatewayInfo is built, so ConnectToGateway can read
+                // the hardware ID.
+                di.Advert = DefaultAdvert(di);
 
-            // Display this information on the period screen so it disappears when other activities
-            // begin (e.g. the connection to the gateway), otherwise the information just hides
-            // which cold be confusing to the user.
-            DebugInfo = "Please wait: connecting to gateway...";
+                // Display this information on the period screen so it disappears when other activities
+                // begin (e.g. the connection to the gateway), otherwise the information just hides
+                // which cold be confusing to the user.
+                DebugInfo = "Please wait: connecting to gateway...";
 
-            // Setting SelectedGateway already calls ConnectToGateway. The explicit call on the
-            // next line starts a second connection attempt to the same device.
-            SelectedGateway = new GatewayInfo(di, null, false);
-
-            ConnectToGateway(SelectedGateway);
+                // Setting SelectedGateway already calls ConnectToGateway.
+                SelectedGateway = new GatewayInfo(di, null, false);
+            });
         }
 
         public void DisableNFCEvents()
@@ -1024,6 +1024,8 @@ namespace XFormsNextGeneration.ViewModels
 
                 DebugInfo = e.Message;
 
+                IsBusy = false;
+
                 // Reset UI state
                 ResetGatewayUIState();
 
@@ -1034,7 +1036,7 @@ namespace XFormsNextGeneration.ViewModels
 
         /// <summary>
         /// Removes both connection handlers first, so later events from this attempt are ignored.
-        /// It then blocks on .Result until the disconnect finishes.
+        /// It then awaits the disconnect on the main thread before checking the connection.
         /// </summary>
         private void _gatewayCommunications_RaiseConnectionError(object sender, BluetoothProgressEventArgs e)
         {
@@ -1045,10 +1047,10 @@ namespace XFormsNextGeneration.ViewModels
             _connecting = false;
             OnPropertyChanged(nameof(IsConnectingToGateway));
 
-            var returnResult = _gatewayCommunications.DisconnectGatewayAsync("_gatewayCommunications_RaiseConnectionError").Result;
-
             Device.BeginInvokeOnMainThread(async () =>
             {
+                var returnResult = await _gatewayCommunications.DisconnectGatewayAsync("_gatewayCommunications_RaiseConnectionError");
+
                 if (_gatewayCommunications.NoConnection())
                 {
                     DebugInfo = String.Format("Unable to connect to gateway: {0}", e.ProgressInfo);
