@@ -34,6 +34,7 @@ namespace XFormsNextGeneration.ViewModels
         private bool _routeInfoReceived = false;
         private TaskCompletionSource<bool> _allInfoReceivedSource;
         private CancellationTokenSource _allInfoCancellationSource;
+        private readonly object _allInfoLock = new object();
         UserSettings _settings = null;
         private bool _rememberMe = false;
         private bool _enableLogIn = false;
@@ -561,6 +562,7 @@ namespace XFormsNextGeneration.ViewModels
                 // A new completion source is made for each attempt, so a result from an earlier
                 // attempt cannot satisfy this wait.
                 _allInfoReceivedSource = new TaskCompletionSource<bool>();
+                _allInfoCancellationSource = new CancellationTokenSource();
                 await _mQTTCommunications.LogIn(UserName.Trim(), Password, LogInEventHandler, CertificateTrustDelegate);
             }
             catch (Exception e)
@@ -592,6 +594,8 @@ namespace XFormsNextGeneration.ViewModels
                 {
                     Log($"Inner exception details: {inner.ToString()}");
                 }
+
+                IsBusy = false;
             }
         }
 
@@ -668,16 +672,16 @@ namespace XFormsNextGeneration.ViewModels
                     _settings.LastLoginTime = DateTime.MinValue;
                     _settings.UserLoggedIn = false;
 
-                    _allInfoCancellationSource = new CancellationTokenSource();
+                    CancellationToken allInfoToken = _allInfoCancellationSource.Token;
 
                     Task.Run(async () =>
                     {
                         // If user and route data have not both arrived within this delay, the wait
                         // below resolves to false. A completed user/route pair cancels the token,
-                        // so Task.Delay throws and the SetResult(false) call is never reached.
-                        await Task.Delay(TimeSpan.FromMilliseconds(20000), _allInfoCancellationSource.Token);
+                        // so Task.Delay throws and the completion with false is never reached.
+                        await Task.Delay(TimeSpan.FromMilliseconds(20000), allInfoToken);
 
-                        _allInfoReceivedSource.SetResult(false);
+                        CompleteAllInfo(false);
                     });
 
                     // Continues once the user and route handlers complete the source with true, or
@@ -756,7 +760,10 @@ namespace XFormsNextGeneration.ViewModels
                             // from the main menu does not return here.
                             BaseViewModel.DropPageFromStack(0);
 
-                            _allInfoCancellationSource.Dispose();
+                            lock (_allInfoLock)
+                            {
+                                _allInfoCancellationSource.Dispose();
+                            }
                         }
                         else
                         {
@@ -772,6 +779,13 @@ namespace XFormsNextGeneration.ViewModels
                             Log($"{tempErrMsg1}: {tempErrMsg2}");
                             await Application.Current.MainPage.DisplayAlert(tempErrMsg1, tempErrMsg2, Resources.CLOSE);
                         }
+                    }
+                    else
+                    {
+                        await LogOutAsync();
+
+                        Log($"{Resources.LOGIN_FAILED}: {Resources.ROUTE_NOT_RECEIVED}");
+                        await Application.Current.MainPage.DisplayAlert(Resources.LOGIN_FAILED, Resources.ROUTE_NOT_RECEIVED, Resources.CLOSE);
                     }
                 }
                 else
@@ -932,22 +946,23 @@ namespace XFormsNextGeneration.ViewModels
             if (e.User != null)
             {
                 Globals.User = e.User;
-                _userInfofReceived = true;
-
-                // The source completes only when both flags are set, so it does not matter whether
-                // the user or the route arrives first.
-                if (_userInfofReceived & _routeInfoReceived)
+                lock (_allInfoLock)
                 {
-                    _allInfoReceivedSource.SetResult(true);
-                    _allInfoCancellationSource.Cancel();
+                    _userInfofReceived = true;
+
+                    // The source completes only when both flags are set, so it does not matter whether
+                    // the user or the route arrives first.
+                    if (_userInfofReceived & _routeInfoReceived)
+                    {
+                        CompleteAllInfo(true);
+                    }
                 }
             }
             else
             {
                 // A null user ends the wait at once with false, and the timeout is cancelled so it
                 // does not try to complete the source a second time.
-                _allInfoReceivedSource.SetResult(false);
-                _allInfoCancellationSource.Cancel();
+                CompleteAllInfo(false);
                 Log($"Error getting user info: {e.Status}");
             }
         }
@@ -957,21 +972,33 @@ namespace XFormsNextGeneration.ViewModels
             if (e.Route != null)
             {
                 Globals.Route = e.Route;
-                _routeInfoReceived = true;
-
-                if (_userInfofReceived & _routeInfoReceived)
+                lock (_allInfoLock)
                 {
-                    _allInfoReceivedSource.SetResult(true);
-                    _allInfoCancellationSource.Cancel();
+                    _routeInfoReceived = true;
+
+                    if (_userInfofReceived & _routeInfoReceived)
+                    {
+                        CompleteAllInfo(true);
+                    }
                 }
             }
             else
             {
                 // A null route ends the wait at once with false, and the timeout is cancelled so
                 // it does not try to complete the source a second time.
-                _allInfoReceivedSource.SetResult(false);
-                _allInfoCancellationSource.Cancel();
+                CompleteAllInfo(false);
                 Log($"Error getting route info: {e.Status}");
+            }
+        }
+
+        private void CompleteAllInfo(bool iResult)
+        {
+            lock (_allInfoLock)
+            {
+                if (_allInfoReceivedSource.TrySetResult(iResult))
+                {
+                    _allInfoCancellationSource.Cancel();
+                }
             }
         }
 
