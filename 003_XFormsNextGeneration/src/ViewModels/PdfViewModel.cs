@@ -63,9 +63,8 @@ namespace XFormsNextGeneration.ViewModels
         {
             IsBusy = true;
             IShare shareDialog = DependencyService.Get<IShare>();
-            // With no IShare service registered this returns while IsBusy stays true, so both
-            // commands remain disabled.
-            if (shareDialog == null) return;
+            // With no IShare service registered this clears IsBusy and returns.
+            if (shareDialog == null) { IsBusy = false; return; }
 
             try
             {
@@ -115,6 +114,10 @@ namespace XFormsNextGeneration.ViewModels
             {
                 await Application.Current.MainPage.DisplayAlert(null, Resources.CANNOT_SHARE, Resources.OK);
                 Models.Globals.Logger?.Add("Cannot share file: " + e.Message);
+            }
+            finally
+            {
+                IsBusy = false;
             }
         }
     }
