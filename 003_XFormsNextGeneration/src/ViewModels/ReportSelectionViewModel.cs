@@ -177,8 +177,8 @@ namespace XFormsNextGeneration.ViewModels
         {
             IsBusy = true;
 
-            // IsBusy stays true until the PDF view sends its busy message; the handler
-            // unsubscribes itself so it runs only once.
+            // IsBusy stays true until the PDF view sends its busy message or generation fails;
+            // the handler unsubscribes itself so it runs only once.
             MessagingCenter.Subscribe<PdfViewModel>(this, PDF_VIEW_BUSY_MESSAGE, s => 
             {
                 IsBusy = false;
@@ -197,10 +197,14 @@ namespace XFormsNextGeneration.ViewModels
                 });
             }
             else
+            {
+                MessagingCenter.Unsubscribe<PdfViewModel>(this, PDF_VIEW_BUSY_MESSAGE);
+                IsBusy = false;
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     Application.Current.MainPage.DisplayAlert(null,  Resources.GENERATE_REPORT_ERROR, Resources.OK);
                 });
+            }
         }
 
         public bool EnableGenerateButton
