@@ -28,6 +28,19 @@ namespace Tests.Platform
             return db.Execute(sql, args);
         }
 
+        /// <summary>Stores a report holding one sensor commissioned today in the phone's data folder.</summary>
+        static void StoreReportOfToday(string data)
+        {
+            var report = new ReportActions();
+            report.AddSensorAction(new ReportActionsData.Types.SensorAction
+            {
+                Name = "Dryer Fan DE", HWID = "AABBCCDDEEFF", Time = Timestamp.FromDateTime(DateTime.UtcNow), Type = ReportActionsData.Types.NodeType.MeshNode,
+                Result = ReportActionsData.Types.CommissioningResult.Commissioned, FunctionalLocationID = 10, FunctionalLocationName = "Paper Machine 1",
+                AssetID = 11, AssetName = "Dryer Fan", GatewayID = 101, GatewayName = "GW North",
+            });
+            Assert.Equal(1, Execute(data, "UPDATE StoredReport SET Report = ?", report.ReportActionsDataAsBytes()));
+        }
+
         [Fact]
         public void ProgressShowsTheRouteTotalsThenGatewaysRelaysAndSensorsByFunctionalLocation()
         {
@@ -54,14 +67,7 @@ namespace Tests.Platform
             using var backend = new Backend();
             var data = NewDataFolder();
             using (var phone = new Phone(data)) phone.LogIn(backend);
-            var report = new ReportActions();
-            report.AddSensorAction(new ReportActionsData.Types.SensorAction
-            {
-                Name = "Dryer Fan DE", HWID = "AABBCCDDEEFF", Time = Timestamp.FromDateTime(DateTime.UtcNow), Type = ReportActionsData.Types.NodeType.MeshNode,
-                Result = ReportActionsData.Types.CommissioningResult.Commissioned, FunctionalLocationID = 10, FunctionalLocationName = "Paper Machine 1",
-                AssetID = 11, AssetName = "Dryer Fan", GatewayID = 101, GatewayName = "GW North",
-            });
-            Assert.Equal(1, Execute(data, "UPDATE StoredReport SET Report = ?", report.ReportActionsDataAsBytes()));
+            StoreReportOfToday(data);
             using (var phone = new Phone(data))
             {
                 TapRow(phone, R("START_REPORT"));
@@ -115,8 +121,10 @@ namespace Tests.Platform
         public void ResetOptionsFetchTheRouteAgainClearTheReportBeforeADateAndResetTheMessages()
         {
             using var backend = new Backend();
-            using var phone = new Phone(NewDataFolder());
-            phone.LogIn(backend);
+            var data = NewDataFolder();
+            using (var login = new Phone(data)) login.LogIn(backend);
+            StoreReportOfToday(data);
+            using var phone = new Phone(data);
             phone.Tap(R("SUPPORT") + " (toolbar)");
             TapRow(phone, R("SUPPORT_RESET_OPTIONS"));
             Assert.Contains("(toast: " + R("COMMISSIONING_ROUTE_RESET") + ")", phone.Tap("button: " + R("RESET_ROUTE")));
@@ -128,6 +136,9 @@ namespace Tests.Platform
             phone.Do("back");
             phone.Do("back");
             Assert.Contains("Total\n0/8\n", TapRow(phone, R("START_PROGRESS")));
+            phone.Do("back");
+            // Cleared before a date older than its entry, the report keeps it.
+            Assert.Contains("] " + DateTime.Now.ToString("d MMM, yyyy") + "\n", TapRow(phone, R("START_REPORT")));
         }
 
         [Fact]

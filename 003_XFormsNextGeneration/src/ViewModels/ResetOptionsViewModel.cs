@@ -79,9 +79,9 @@ namespace XFormsNextGeneration.ViewModels
             try
             {
                 var count = 0;
-                // When the cutoff is older than the oldest entry, the whole report is replaced by
+                // When every entry is older than the cutoff, the whole report is replaced by
                 // an empty one, and the count taken just before that is what gets reported.
-                if (iDate < Globals.Report.OldestDate())
+                if (Globals.Report.NumberOfEntries(iDate) == Globals.Report.NumberOfEntries(DateTime.MaxValue))
                 {
                     count = Globals.Report.NumberOfEntries();
                     Globals.Report = new ReportActions();
