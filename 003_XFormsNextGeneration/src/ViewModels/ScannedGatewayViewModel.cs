@@ -616,7 +616,7 @@ namespace XFormsNextGeneration.ViewModels
 
         /// <summary>
         /// Both lists must hold at least 9 entries, because every index is read. The property
-        /// factory returns null arrays for an unknown network type, which would throw here. Row 1
+        /// factory returns arrays of null entries for an unknown network type. Row 1
         /// is shown whenever the gateway is commissioned. Rows 2 to 9 are shown only up to
         /// numberOfDetailRows. Rows beyond the count keep the null labels from the array.
         /// </summary>
@@ -685,7 +685,10 @@ namespace XFormsNextGeneration.ViewModels
                 TintColor = (Color)Application.Current.Resources["CalnoraPrimaryRed"];
             }
 
-            UpdateDetailStatus(iStatus);
+            if (iStatus != null)
+            {
+                UpdateDetailStatus(iStatus);
+            }
             UpdateConnectionControls();
         }
 
@@ -710,23 +713,26 @@ namespace XFormsNextGeneration.ViewModels
         }
 
         /// <summary>
-        /// This runs on a timer thread, not the UI thread. Property changes raised from here reach
-        /// the bindings off the main thread.
+        /// The timer fires on a pool thread; the work is moved to the UI thread, so property
+        /// changes raised from here reach the bindings on the main thread.
         /// </summary>
         private void _backendConnectionTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (IsNewlyCommissioned())
+            Device.BeginInvokeOnMainThread(() =>
             {
-                if (!FullConnectionMade())
+                if (IsNewlyCommissioned())
                 {
-                    RotateBackendConnectionGraphic();
-                    _backendConnectionTimer?.Start();
+                    if (!FullConnectionMade())
+                    {
+                        RotateBackendConnectionGraphic();
+                        _backendConnectionTimer?.Start();
+                    }
                 }
-            }
-            else
-            {
-                UpdateStatus(_lastStatus);
-            }
+                else
+                {
+                    UpdateStatus(_lastStatus);
+                }
+            });
         }
 
         private void RotateBackendConnectionGraphic()
@@ -921,7 +927,7 @@ namespace XFormsNextGeneration.ViewModels
                 case NetworkType.MobileLink:
                     return PopulateMobileProperties(iStatus);
                 default:
-                    return (0, null, null);
+                    return (0, new string[MAX_NUMBER_OF_ROWS_DETAILS_PROPERTIES], new string[MAX_NUMBER_OF_ROWS_DETAILS_PROPERTIES]);
             }
         }
 
@@ -1078,10 +1084,9 @@ namespace XFormsNextGeneration.ViewModels
             }
             else
             {
-                // On a full connection, the problem text is cleared only after a reconfiguration
-                // that reported code 0. With no reconfiguration result, or a failed one, the
-                // previous text is kept.
-                if (_lastCfg2Result?.Code == 0)
+                // On a full connection, the problem text is cleared when there is no reconfiguration
+                // result or one that reported code 0. After a failed one, the previous text is kept.
+                if (_lastCfg2Result == null || _lastCfg2Result.Code == 0)
                 {
                     ConnectionProblemText = string.Empty;
                     ConnectionProblemVisible = false;
