@@ -29,9 +29,9 @@ namespace XFormsNextGeneration.ViewModels
             IsBusy = true;
 
             // A missing user setting compares as null, which never equals the password because the
-            // command requires a non-empty one. A call through AccessSettingsRemotely skips that
-            // check.
-            if (_persistent.GetUserSetting()?.AdminPassword == _password)
+            // command requires a non-empty one. A call through AccessSettingsRemotely skips the
+            // command, so a non-empty password is required here as well.
+            if (!string.IsNullOrEmpty(_password) && _persistent.GetUserSetting()?.AdminPassword == _password)
             {
                 _persistent.GetConnections(false);
                 await _navigation.PushAsync(new SettingsView());
