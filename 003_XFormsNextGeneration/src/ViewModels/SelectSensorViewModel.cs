@@ -200,8 +200,9 @@ namespace XFormsNextGeneration.ViewModels
                 _deviceDiscoveredEvent?.Invoke(this, e);
 
                 // When a scanned UID was supplied, the first device that gets through the filters
-                // completes the selection, whether or not it matches that UID.
-                if (!string.IsNullOrEmpty(_scannedSensorUid))
+                // and matches that UID completes the selection.
+                if (!string.IsNullOrEmpty(_scannedSensorUid)
+                    && _scannedSensorUid.EndsWith(MacAddressUtils.MacAddressAsString(device.HardwareId, true), StringComparison.OrdinalIgnoreCase))
                 {
                     OnSelected(device);
                 }
