@@ -380,8 +380,11 @@ namespace XFormsNextGeneration.ViewModels
             // Runs on a timer thread; it reads RouteUpdated again, which SyncNowAsync only reaches
             // after checking it for null.
             SyncStatus = Globals.RouteUpdated.Task.Result ? CloudStatus.Normal : CloudStatus.NoNetwork;
-            UpdateSessionInfo();
-            SetControlIsBusy();
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                UpdateSessionInfo();
+                SetControlIsBusy();
+            });
         }
 
         public string CloudIconName
