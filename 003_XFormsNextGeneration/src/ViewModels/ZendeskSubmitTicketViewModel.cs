@@ -194,52 +194,62 @@ namespace XFormsNextGeneration.ViewModels
         }
 
         /// <summary>
-        /// IsBusy is reset only on the normal path; an exception from the service leaves both
-        /// commands disabled.
+        /// IsBusy is reset on every path; an exception from the service is logged and shown to
+        /// the user.
         /// </summary>
         async Task SubmitRequestAsync()
         {
             IsBusy = true;
 
-            List<string> lAttachments = new List<string>();
-
-            foreach (AttachmentItems item in Attachments)
+            try
             {
-                lAttachments.Add(item.FullPath);
-            }
+                List<string> lAttachments = new List<string>();
 
-            // Collate ticket info
-            var lTicketRequest = new BrilaNor.Core.Models.ZenDeskSupportTicketRequest()
-            {
-                Subject = Subject,
-                Comment = Description,
-                Attachments = lAttachments.ToArray()
-            };
-
-            // The ticket id is sent only for follow-ups; new tickets pass 0.
-            BrilaNor.Core.Models.ZendeskResponse lResponse = await _supportService.SubmitOrOutbox(ExistingRequest ? ZendeskRequestType.Reply : ZendeskRequestType.NewRequest, 
-                                                                                                    ExistingRequest ? _existingTicketPayload.Ticket.Id : 0,
-                                                                                                    lTicketRequest);
-
-            if (lResponse.Success)
-            {
-                CreateTicketPayload lPayload = new CreateTicketPayload()
+                foreach (AttachmentItems item in Attachments)
                 {
-                    Ticket = lResponse.ResultingTicket.Ticket,
-                    RequestSucceeded = lResponse.Success,
-                    RequestType = ExistingRequest ? ZendeskRequestType.Reply : ZendeskRequestType.NewRequest,
+                    lAttachments.Add(item.FullPath);
+                }
+
+                // Collate ticket info
+                var lTicketRequest = new BrilaNor.Core.Models.ZenDeskSupportTicketRequest()
+                {
+                    Subject = Subject,
+                    Comment = Description,
+                    Attachments = lAttachments.ToArray()
                 };
 
-                await _navigation.PushAsync(new Views.ZendeskTicketConfirmationView(lPayload));
-            }
-            else
-            {
-                // The failed field is reported to the user through the resource format string.
-                Globals.Logger?.Add($"Failed to submit Zendesk ticket [{lTicketRequest.Subject}] - Failed field: {lResponse.FailedField}");
-                await Application.Current.MainPage.DisplayAlert(Resources.ERROR, string.Format(Resources.TICKET_SUBMIT_FAILED, lResponse.FailedField), Resources.CLOSE);
-            }
+                // The ticket id is sent only for follow-ups; new tickets pass 0.
+                BrilaNor.Core.Models.ZendeskResponse lResponse = await _supportService.SubmitOrOutbox(ExistingRequest ? ZendeskRequestType.Reply : ZendeskRequestType.NewRequest, 
+                                                                                                        ExistingRequest ? _existingTicketPayload.Ticket.Id : 0,
+                                                                                                        lTicketRequest);
 
-            IsBusy = false;
+                if (lResponse.Success)
+                {
+                    CreateTicketPayload lPayload = new CreateTicketPayload()
+                    {
+                        Ticket = lResponse.ResultingTicket.Ticket,
+                        RequestSucceeded = lResponse.Success,
+                        RequestType = ExistingRequest ? ZendeskRequestType.Reply : ZendeskRequestType.NewRequest,
+                    };
+
+                    await _navigation.PushAsync(new Views.ZendeskTicketConfirmationView(lPayload));
+                }
+                else
+                {
+                    // The failed field is reported to the user through the resource format string.
+                    Globals.Logger?.Add($"Failed to submit Zendesk ticket [{lTicketRequest.Subject}] - Failed field: {lResponse.FailedField}");
+                    await Application.Current.MainPage.DisplayAlert(Resources.ERROR, string.Format(Resources.TICKET_SUBMIT_FAILED, lResponse.FailedField), Resources.CLOSE);
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.Logger?.Add($"Failed to submit Zendesk ticket [{Subject}] - {ex.Message}");
+                await Application.Current.MainPage.DisplayAlert(Resources.ERROR, ex.Message, Resources.CLOSE);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public bool SendEnabled { get; set; }
