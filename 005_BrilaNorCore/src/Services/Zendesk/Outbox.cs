@@ -129,25 +129,36 @@ namespace BrilaNor.Core.Services.Zendesk
 
         private async System.Threading.Tasks.Task PostOutboxTickets(ZendeskOutbox outbox)
         {
-            foreach (var outboxItem in outbox)
+            using (var enumerator = outbox.GetEnumerator())
             {
-                ZendeskResponse response;
-                if (!outboxItem.IsNew && outboxItem.TicketID is long ticketId)
+                while (enumerator.MoveNext())
                 {
-                    response = await zenDeskSupportService.UpdateRequest(ticketId, outboxItem.Request);
-                }
-                else
-                {
-                    response = await zenDeskSupportService.SubmitSupportTicket(outboxItem.Request);
-                }
+                    try
+                    {
+                        var outboxItem = enumerator.Current;
+                        ZendeskResponse response;
+                        if (!outboxItem.IsNew && outboxItem.TicketID is long ticketId)
+                        {
+                            response = await zenDeskSupportService.UpdateRequest(ticketId, outboxItem.Request);
+                        }
+                        else
+                        {
+                            response = await zenDeskSupportService.SubmitSupportTicket(outboxItem.Request);
+                        }
 
-                // Items that fail stay on disk and are tried again on the next pass.
-                if (response.Success)
-                {
-                    outboxItem.Request.ClearAttachmentFiles();
-                    // Path.Combine returns the second argument when it is an absolute path, so the
-                    // full path from the enumerator is used as is.
-                    outbox.DeleteFile(outboxItem.Filename);
+                        // Items that fail stay on disk and are tried again on the next pass.
+                        if (response.Success)
+                        {
+                            outboxItem.Request.ClearAttachmentFiles();
+                            // Path.Combine returns the second argument when it is an absolute path, so the
+                            // full path from the enumerator is used as is.
+                            outbox.DeleteFile(outboxItem.Filename);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // The item stays on disk and is tried again on the next pass; carry on with the rest.
+                    }
                 }
             }
         }
@@ -213,9 +224,8 @@ namespace BrilaNor.Core.Services.Zendesk
 
         private static string NewFilename()
         {
-            // Second precision, so two requests queued in the same second get the same name and
-            // the later one overwrites the earlier.
-            return $"request-{DateTime.UtcNow:yyyy-MM-dd__HH-mm-ss}.json";
+            // Timestamp plus a unique suffix, so requests queued in the same second get distinct names.
+            return $"request-{DateTime.UtcNow:yyyy-MM-dd__HH-mm-ss}-{Guid.NewGuid():N}.json";
         }
 
         IEnumerator IEnumerable.GetEnumerator()
