@@ -47,9 +47,10 @@ namespace BrilaNor.Core.Utils
 
             try
             {
-                // The status code is not checked, so an error body is still deserialized and
-                // reported as success when it parses.
-                string result = await (await client.GetAsync(url)).Content.ReadAsStringAsync();
+                // A non-success status throws here and is handled by the catch below.
+                var response = await client.GetAsync(url);
+                response.EnsureSuccessStatusCode();
+                string result = await response.Content.ReadAsStringAsync();
                 return (true, JsonConvert.DeserializeObject<T>(result));
             }
             catch
