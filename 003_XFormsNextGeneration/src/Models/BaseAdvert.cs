@@ -61,7 +61,7 @@ namespace XFormsNextGeneration.Models
         public static CalnoraBleDeviceType LookUpDeviceType(int iManufacturerId, byte[] iData)
         {
             // Adverts from other manufacturers are never parsed.
-            if (iManufacturerId != 1038)
+            if (iManufacturerId != BLEBase.CALNORA_COMPANY_IDENTIFIER_CODE)
                 return CalnoraBleDeviceType.Reserved;
 
             // build temporary advert to allow the device type to be decoded

@@ -94,7 +94,7 @@ namespace XFormsNextGeneration.Models
         /// Builds an empty 24-byte NG sensor advert, so every state-dependent field reads 0 or
         /// FLIGHT_MODE until the bytes are written.
         /// </summary>
-        public SensorAdvert(SensorSubType iSubType) : base (1038, new byte[0x18])
+        public SensorAdvert(SensorSubType iSubType) : base (BLEBase.CALNORA_COMPANY_IDENTIFIER_CODE, new byte[0x18])
         {
             // set the device type
             DeviceType = CalnoraBleDeviceType.NG_Sensor;

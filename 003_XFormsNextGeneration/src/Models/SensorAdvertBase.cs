@@ -18,7 +18,7 @@ namespace XFormsNextGeneration.Models
         public static SensorSubType LookUpDeviceSubType(int iManufacturerId, byte[] iData)
         {
             // The same manufacturer gate as LookUpDeviceType.
-            if (iManufacturerId != 1038)
+            if (iManufacturerId != BLEBase.CALNORA_COMPANY_IDENTIFIER_CODE)
                 return SensorSubType.Unknown;
 
             // build temporary advert to allow the sub type to be decoded

@@ -216,7 +216,7 @@ namespace XFormsNextGeneration.ViewModels
                 var advert = BLEBase.DefaultAdvert(d);
                 // Any exception while parsing the advert is treated as "not a sensor" rather than
                 // stopping discovery.
-                return advert != null && advert.ManufacturerId == 1038 && advert.DeviceType == BaseAdvert.CalnoraBleDeviceType.NG_Sensor;
+                return advert != null && advert.ManufacturerId == BLEBase.CALNORA_COMPANY_IDENTIFIER_CODE && advert.DeviceType == BaseAdvert.CalnoraBleDeviceType.NG_Sensor;
             }
             catch (Exception)
             {
