@@ -83,7 +83,7 @@ namespace XFormsNextGeneration.Models
 
                 // Twenty second timeout: if no route arrives first, the source is completed with
                 // false. A route arriving cancels the delay so this SetResult is not reached.
-                Task.Run(async () => { await Task.Delay(TimeSpan.FromMilliseconds(20000), _routeCancellationSource.Token); _routeReceivedSource.SetResult(false); });
+                Task.Run(async () => { await Task.Delay(TimeSpan.FromMilliseconds(MQTTCommunications.GETTING_ROUTE_TIMEOUT_MS), _routeCancellationSource.Token); _routeReceivedSource.SetResult(false); });
 
                 // Blocks this handler's thread until a route, a null route or the timeout
                 // completes the source.

@@ -679,7 +679,7 @@ namespace XFormsNextGeneration.ViewModels
                         // If user and route data have not both arrived within this delay, the wait
                         // below resolves to false. A completed user/route pair cancels the token,
                         // so Task.Delay throws and the completion with false is never reached.
-                        await Task.Delay(TimeSpan.FromMilliseconds(20000), allInfoToken);
+                        await Task.Delay(TimeSpan.FromMilliseconds(MQTTCommunications.GETTING_ROUTE_TIMEOUT_MS), allInfoToken);
 
                         CompleteAllInfo(false);
                     });
