@@ -95,6 +95,23 @@ namespace Tests.Platform
             Assert.Matches(@"\] item:\n  \[\d+\] checkbox: \[x\]\n  \[\d+\] \d\d \w+, \d{4}\n", phone.Screen);
         }
 
+        /// <summary>A gateway that rejects the configuration: the failure is shown, with one more try.</summary>
+        [Fact]
+        public void AGatewayThatRejectsTheConfigurationIsShownAsNotCommissioned()
+        {
+            var devices = Path.Combine(NewDataFolder(), "devices.json");
+            File.WriteAllText(devices, "{ \"gateways\": [ { \"mac\": \"00:1E:C0:00:00:05\", \"name\": \"GW-000005\", \"virtualId\": 0, \"failConfiguration\": true } ] }");
+            using var backend = new Backend();
+            using var phone = ScanGateways(backend, devices);
+            Connect(phone, "00:1E:C0:00:00:05");
+            phone.Tap("button: " + R("COMMISSION"));
+            TapAbove(phone, "GW North");
+            phone.Tap("button: " + R("COMMISSION"));
+            if (!phone.Screen.Contains(R("COMMISSIONING_UNSUCCESSFUL"))) phone.Do("wait 10");
+            Assert.Contains(R("COMMISSIONING_UNSUCCESSFUL"), phone.Screen);
+            Assert.Contains("] button: " + R("TRY_AGAIN"), phone.Screen);
+        }
+
         [Fact]
         public void AnOlderConfigurationOfACommissionedGatewayIsUpdated()
         {

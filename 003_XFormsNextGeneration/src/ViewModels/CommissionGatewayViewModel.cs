@@ -391,11 +391,10 @@ namespace XFormsNextGeneration.ViewModels
                     }
                     else
                     {
-                        // Any other commissioning failure leaves the page in Working and IsBusy
-                        // false. The outcome then waits for the scan message that
-                        // InitiateRecoveryScan listens for.
+                        // Any other commissioning failure is shown as failed, while the scan
+                        // message that InitiateRecoveryScan listens for can still record the
+                        // gateway if the configuration was taken after all.
                         InitiateRecoveryScan();
-                        return;
                     }
                 }
 
@@ -410,7 +409,10 @@ namespace XFormsNextGeneration.ViewModels
                 OperationCompletedSuccessfully = commissionedOk;
                 // Drops any recovery subscription left from an earlier failed attempt, so the scan
                 // message cannot record the gateway a second time.
-                ClearRecoveryScan();
+                if (commissionedOk)
+                {
+                    ClearRecoveryScan();
+                }
 
                 NGGateway gateway = _gatewayState.Gateway;
 

@@ -42,6 +42,8 @@ namespace Platform.Ble
         const string UserName = "app_default";
         /// <summary>How long the gateway takes to apply a configuration before it ends the session.</summary>
         const int RestartMilliseconds = 1500;
+        /// <summary>How long the gateway takes to check a configuration before it rejects it.</summary>
+        const int CheckMilliseconds = 500;
 
         /// <summary>Hardware version, major and minor in the two nibbles (0x11 = 1.1).</summary>
         public int Hardware { get; set; } = 0x11;
@@ -55,6 +57,8 @@ namespace Platform.Ble
         public string BrokerPassword { get; set; }
         /// <summary>The network of the configuration applied (0 wired, 1 Wi-Fi, 2 mobile).</summary>
         public uint ConnectionType { get; set; }
+        /// <summary>Set, the gateway rejects every configuration (CFG2 rejected) and keeps the one it has.</summary>
+        public bool FailConfiguration { get; set; }
 
         readonly object _sync = new object();
         MqttServer _broker;
@@ -294,6 +298,13 @@ namespace Platform.Ble
             {
                 var configuration = Gatewayconfiguration2.GatewayConfiguration2.Parser.ParseFrom(Unframe(payload));
                 var result = new Gatewayconfigurationresult.GatewayConfigurationResult { GATEWAYCONFIGURATIONCRC32 = configuration.GATEWAYCONFIGURATION2CRC32, RESULTCODE = NGGatewayConfigurationResult.STATUS_OK };
+                if (FailConfiguration)
+                {
+                    await Task.Delay(CheckMilliseconds);
+                    result.RESULTCODE = NGGatewayConfigurationResult.STATUS_CFG2_REJECTED;
+                    await Publish("CFG2RESULT", result.WriteProtoFrameToBuffer());
+                    return;
+                }
                 VirtualId = (int)configuration.VIRTUALID;
                 ConfigurationCrc = configuration.GATEWAYCONFIGURATION2CRC32;
                 BrokerPassword = configuration.MQTTBrokerConfiguration?.PASSWORD.ToStringUtf8() ?? "";
