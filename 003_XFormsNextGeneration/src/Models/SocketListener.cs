@@ -334,6 +334,13 @@ namespace XFormsNextGeneration.Models
     {
       try
       {
+        // Only one connection is tracked: an earlier one still held is closed, so the new client
+        // gets a state of its own.
+        if (_state != null && _state.WorkSocket != client)
+        {
+          CloseSocket();
+        }
+
         // Create the state object and assign work socket  
         if (_state == null)
         {
