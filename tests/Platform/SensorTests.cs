@@ -18,9 +18,9 @@ namespace Tests.Platform
         const string Sensor1 = "00:1E:C0:10:00:01";
 
         /// <summary>Logs in on a new data folder and opens Scan sensor.</summary>
-        static Phone ScanSensor(Backend backend)
+        static Phone ScanSensor(Backend backend, string devices = null)
         {
-            var phone = new Phone(NewDataFolder());
+            var phone = devices == null ? new Phone(NewDataFolder()) : new Phone(NewDataFolder(), ("XFNG_DEVICES", devices));
             phone.LogIn(backend);
             AfterLoginTests.TapRow(phone, R("START_SCAN_SENSOR"));
             return phone;
@@ -52,6 +52,19 @@ namespace Tests.Platform
             Assert.Contains(R("SCAN_SENSOR_SELECT_SENSOR"), phone.Screen);
             Assert.Contains("  00:1E:C0:10:00:02\n  Feed Pump Motor\n  icon: baseline-check-24px\n", phone.Screen);
             Assert.Contains("  " + Sensor1 + "\n  " + R("GATEWAY_NOT_COMMISSIONED") + "\n", phone.Screen);
+        }
+
+        /// <summary>A sensor whose configuration characteristic holds bytes without the control byte opens as not commissioned.</summary>
+        [Fact]
+        public void ASensorWhoseConfigurationLacksItsControlByteOpensItsPage()
+        {
+            var devices = Path.Combine(NewDataFolder(), "devices.json");
+            File.WriteAllText(devices, "{ \"sensors\": [ { \"mac\": \"00:1E:C0:10:00:07\", \"name\": \"IMX1-100007\", \"virtualId\": 0, \"configuration\": \"0B0201FF\" } ] }");
+            using var backend = new Backend();
+            using var phone = ScanSensor(backend, devices);
+            phone.Do("nfc mac 00:1E:C0:10:00:07");
+            if (!phone.Screen.Contains("ID: 00:1E:C0:10:00:07")) phone.Do("wait 10");
+            Assert.Contains("ID: 00:1E:C0:10:00:07\n" + R("SENSOR_NOT_COMMISSIONED") + "\n", phone.Screen);
         }
 
         [Fact]

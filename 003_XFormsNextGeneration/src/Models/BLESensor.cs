@@ -1744,7 +1744,7 @@ namespace XFormsNextGeneration.Models
             //Control byte 0x0A: Mandatory Value written by the fine tuned App.
             if (bytes.Count < 2 | bytes[0] != CONFIG2_CONTROL_BYTE)
             {
-                DebugInformation = $@"Received configuration does not include {CONFIG2_CONTROL_BYTE:h} header!";
+                DebugInformation = $@"Received configuration does not include 0x{CONFIG2_CONTROL_BYTE:X2} header!";
                 return false;
             }
 

@@ -46,6 +46,8 @@ namespace Platform.Ble
         public int Battery { get; set; } = 100;
         /// <summary>Set, the sensor answers every configuration as failed.</summary>
         public bool FailConfiguration { get; set; }
+        /// <summary>The bytes the configuration characteristic holds at the start, in hex (a configuration written by other means).</summary>
+        public string Configuration { set => _configuration = Convert.FromHexString(value); }
 
         readonly object _sync = new object();
         /// <summary>What a read of the configuration characteristic gives: the configuration held, framed; empty when none.</summary>
