@@ -44,6 +44,11 @@ namespace Tests.Platform
             phone.Do("back");
             AfterLoginTests.TapRow(phone, R("START_SCAN_SENSOR"));
 
+            // A tag whose sensor is not in range is told, and a tag tapped after it is read.
+            phone.Do("nfc mac 00:1E:C0:10:00:99");
+            if (!phone.Screen.Contains("---- dialog ----")) phone.Do("wait 30");
+            Assert.Contains("---- dialog ----\n" + R("SENSOR_NOT_FOUND"), phone.Screen);
+            phone.Do(R("CLOSE"));
             phone.Do("nfc mac " + Sensor1);
             Assert.Contains("ID: " + Sensor1 + "\n" + R("SENSOR_NOT_COMMISSIONED") + "\n", phone.Screen);
             Assert.Contains("Firmware\n3.1\n", phone.Screen);

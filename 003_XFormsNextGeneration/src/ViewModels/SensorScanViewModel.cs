@@ -274,8 +274,9 @@ namespace XFormsNextGeneration.ViewModels
                     {
                         _goingOnToConnect = false;
                         SetBusy(true);
-                        // Only the first tag read is acted on until EnableNFCEvents clears the
-                        // static flag; later taps while a scan runs are dropped.
+                        // Only the first tag read is acted on until EnableNFCEvents, or a scan that
+                        // finds no sensor, clears the static flag; later taps while a scan runs are
+                        // dropped.
                         if (!_singleDeviceDiscovered)
                         {
                             _singleDeviceDiscovered = true;
@@ -317,6 +318,8 @@ namespace XFormsNextGeneration.ViewModels
                 DebugInfo = $"BLE scanning finished ({_bleSensor.DiscoveredDevices.Count} devices found)";
                 if (_bleSensor.DiscoveredDevices.Count == 0)
                 {
+                    // The tag can be tapped again after the sensor was not found.
+                    _singleDeviceDiscovered = false;
                     SetBusy(false);
                     Application.Current.MainPage.DisplayAlert(null, Resources.SENSOR_NOT_FOUND, Resources.CLOSE);
                 }
