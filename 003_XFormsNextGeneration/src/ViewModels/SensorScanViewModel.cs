@@ -649,7 +649,7 @@ namespace XFormsNextGeneration.ViewModels
             }
             else
             {
-                DisplayMeshModeError();
+                Device.BeginInvokeOnMainThread(async () => await DisplayMeshModeError());
             }
         }
 
@@ -669,13 +669,13 @@ namespace XFormsNextGeneration.ViewModels
                 }
                 else
                 {
-                    DisplayMeshModeError();
+                    Device.BeginInvokeOnMainThread(async () => await DisplayMeshModeError());
                 }
 
             }
             else
             {
-                DisplayMeshModeError();
+                Device.BeginInvokeOnMainThread(async () => await DisplayMeshModeError());
             }
         }
 
